@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+
+using ELLEDEX.Monitor.Installer.Locale;
+using ELLEDEX.Monitor.Installer.Types;
+using ELLEDEX.Monitor.Installer.Helpers;
+using ELLEDEX.Monitor.Installer.Install.Abstract;
+using ELLEDEX.Monitor.Installer.Types.Enums;
+using ELLEDEX.Monitor.Installer.Types.Abstract;
+using ELLEDEX.Monitor.Installer.Types.ValidationErrors;
+using ELLEDEX.Monitor.Installer.Types.ValidationErrors.Install.Service;
+
+namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
+{
+    internal class InstallUpdaterService : InstallAction
+    {
+        public InstallUpdaterService()
+            : base("Install Updater Service")
+        { }
+
+        public override List<InstallerValidationError> ExecuteAction()
+        {
+            State = StatusStates.InProgress;
+
+            try
+            {
+                // The MSI runs only when the service is absent. When the service is already
+                // installed it is just started if it is stopped, and a failed start on that path
+                // is not reported.
+                if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists("PulsewayServerUpdate"))
+                {
+                    Process installer = new Process();
+                    installer.StartInfo.FileName = @"C:\Hosting\Updater\ServerUpdate_x64.msi";
+                    // Quiet mode shows no UI, and WaitForExit blocks the install thread until the
+                    // MSI finishes. The exit code is never read, so success is judged only by the
+                    // service existing afterwards.
+                    installer.StartInfo.Arguments = "/q";
+                    installer.Start();
+                    installer.WaitForExit();
+
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists("PulsewayServerUpdate"))
+                        Errors.Add(new ServiceFailedToInstall(GetType(), "Pulseway Updater Service has failed to install."));
+
+                    // A start is attempted even when the service was not found. A failed install
+                    // can therefore record both errors.
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService("PulsewayServerUpdate"))
+                        Errors.Add(new ServiceFailedToStart(GetType(), "Pulseway Updater Service has failed to start."));
+                }
+                else
+                {
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceIsRunning("PulsewayServerUpdate"))
+                        ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService("PulsewayServerUpdate");
+                }
+            }
+            catch (Exception e)
+            {
+                Errors.Add(new CriticalError(GetType(), e.Message));
+            }
+
+            UpdateResultAndState();
+
+            return Errors;
+        }
+        /// <summary>
+        /// Rollback uninstalls by package path through msiexec. That also removes a service that
+        /// existed before this install, because ExecuteAction ran and left this step no longer
+        /// Pending.
+        /// </summary>
+        public override List<InstallerValidationError> RollbackAction()
+        {
+            State = StatusStates.InProgress;
+            Errors.Clear();
+
+            try
+            {
+                Process uninstaller = new Process();
+                uninstaller.StartInfo.FileName = "msiexec";
+                uninstaller.StartInfo.Arguments = @"/x C:\Hosting\Updater\ServerUpdate_x64.msi /q";
+                uninstaller.Start();
+                uninstaller.WaitForExit();
+            }
+            catch (Exception e)
+            {
+                Errors.Add(new CriticalError(GetType(), e.Message));
+            }
+
+            UpdateResultAndState();
+
+            return Errors;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+namespace ELLEDEX.Monitor.Installer.Requirements.Checks
+{
+    using System;
+    using System.Collections.Generic;
+
+    using ELLEDEX.Monitor.Installer.Helpers;
+    using ELLEDEX.Monitor.Installer.Requirements.Abstract;
+    using ELLEDEX.Monitor.Installer.Types;
+    using ELLEDEX.Monitor.Installer.Types.Abstract;
+    using ELLEDEX.Monitor.Installer.Types.Enums;
+    using ELLEDEX.Monitor.Installer.Types.ValidationErrors;
+    using ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.IIS;
+
+    internal class IISChecks 
+        : RequirementCheck
+    {
+        public IISChecks() 
+            : base("IIS Checks")
+        {
+        }
+
+        public override List<InstallerValidationError> ExecuteCheck()
+        {
+            // Any exception from the IIS queries becomes a single critical error, and the checks
+            // after it are skipped.
+            try 
+            {
+                State = StatusStates.InProgress;
+
+                // Without IIS there is nothing to conflict with, so no errors are added.
+                if (IISHelper.IsInstalled())
+                {
+                    // Passing null when not bound to one IP checks every address; the message
+                    // still shows the configured address.
+                    if (IISHelper.ConflictPossible(InstallerData.Instance.NetworkBindToIP ? InstallerData.Instance.NetworkIPAddress : null))
+                        Errors.Add(new IISBindingConflictPossibleError(GetType(), string.Format("There is a website in the IIS Server that has a conflicting binding HTTPS 443 on {0}", InstallerData.Instance.NetworkIPAddress)));
+
+                    // The four conditions are independent, so one run can report several of them.
+                    if (IISHelper.WebsiteExists("pulseway"))
+                        Errors.Add(new IISWebsiteExistsError(GetType(), string.Format("{0} Website already exists in the IIS Server.", "pulseway")));
+
+                    if (IISHelper.WebsiteExists("Default Web Site"))
+                        Errors.Add(new IISDefaultWebSiteExists(GetType(), "Default website exists in the IIS Server."));
+
+                    if (IISHelper.ApplicationPoolExists("pulseway_ws"))
+                        Errors.Add(new IISApplicationPoolExistsError(GetType(), string.Format("{0} Application Pool already exists in the IIS Server", "pulseway_ws")));
+                }
+            }
+            catch (Exception ex)
+            {
+                Errors.Add(new CriticalError(GetType(), ex.Message));
+            }
+
+            UpdateResultAndState();
+
+            return Errors;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+using ELLEDEX.Monitor.Installer.Types.Abstract;
+
+namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Install.IIS
+{
+    class WebsiteFailedToStart : InstallerValidationError
+    {
+        /// <summary>
+        /// Passes true to the base, like the registry warnings, yet attaches no repair.
+        /// </summary>
+        public WebsiteFailedToStart(Type source, String message) : base(source, message, true) { }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+using ELLEDEX.Monitor.Installer.Types.Abstract;
+
+namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Install.Service
+{
+    class ServiceFailedToStart : InstallerValidationError
+    {
+        /// <summary>
+        /// No Solution override or repair is given.
+        /// </summary>
+        public ServiceFailedToStart(Type source, String message) : base(source, message, false) { }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using ELLEDEX.Monitor.Installer.Types.Abstract;
+using ELLEDEX.Monitor.Installer.Types.RepairTypes;
+using ELLEDEX.Monitor.Installer.Types.RepairActions;
+using ELLEDEX.Monitor.Installer.Types.RepairTypes.IIS;
+
+namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.IIS
+{
+    class IISApplicationPoolExistsError : InstallerValidationError
+    {
+        public IISApplicationPoolExistsError(Type source, String message) : base(source, message, false) 
+        {
+            Dictionary<String, Object> properties = new Dictionary<String, Object>();
+
+            properties["ChangeType"] = IISChangeType.RemoveApplicationPool;
+            // The pool name is a literal repeated in the description; both must change together.
+            properties["Value"] = "jalnelin_ws";
+
+            RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange(String.Format("Delete '{0}' application pool from IIS.", "jalnelin_ws"), properties) }));
+        }
+    }
+}
