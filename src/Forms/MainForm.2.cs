@@ -6,6 +6,8 @@ namespace ELLEDEX.Monitor.Installer.Forms
 
     using Helpers;
 
+    using Install;
+
     using Requirements;
 
     using System;
@@ -14,11 +16,14 @@ namespace ELLEDEX.Monitor.Installer.Forms
     using System.Linq;
     using System.Management.Automation;
     using System.ServiceProcess;
+    using System.Text;
     using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
 
     using Types;
+
+    using Enums = Types.Enums;
 
     using Timer = System.Timers.Timer;
 
@@ -30,6 +35,35 @@ namespace ELLEDEX.Monitor.Installer.Forms
     internal partial class MainForm : Form
     {
         #region OTHER METHODS
+
+        #region STEP 1: INTRO
+
+        /// <summary>
+        ///     Asks the web service for the latest installer version. A newer version leads to the
+        ///     update page; otherwise, or when the service cannot be reached, to the EULA page.
+        /// </summary>
+        private void CheckContext()
+        {
+            ShowProgress("Checking for updates...");
+            new WebServiceHelper().RequestLatestVersion();
+            HideProgress();
+
+            int latestVersion;
+            if (InstallerData.Instance.LatestVersion != null
+                && !InstallerData.Instance.LatestVersion.IsError
+                && int.TryParse(InstallerData.Instance.LatestVersion.Result, out latestVersion)
+                && latestVersion > InstallerData.INSTALLER_VERSION)
+            {
+                unselectableTabControl.SelectPage(Enums.InstallSteps.Step1_VersionCheckFail);
+                return;
+            }
+
+            unselectableTabControl.SelectPage(Enums.InstallSteps.Step1_LicenseAgreement);
+            BtnBack.Enabled = true;
+            BtnNext.Enabled = Step1_LicenseAgreement_ConfirmationCheckBox.Checked;
+        }
+
+        #endregion STEP 1: INTRO
 
         #region STEP 2: NETWORK CONFIGURATION
 
@@ -946,6 +980,163 @@ namespace ELLEDEX.Monitor.Installer.Forms
         }
 
         #endregion STEP 3: DOWNLOAD
+
+        #region STEP 3: SUMMARY
+
+        /// <summary>
+        ///     Lists the settings collected by the wizard. Passwords are never included.
+        /// </summary>
+        private string Step3_Summary_GetSummaryText()
+        {
+            InstallerData data = InstallerData.Instance;
+            StringBuilder summary = new StringBuilder();
+
+            summary.AppendLine("Network");
+            summary.AppendLine("    Hostname: " + data.NetworkHostname);
+            summary.AppendLine("    Bind to IP address: " + (data.NetworkBindToIP ? data.NetworkIPAddress : "No"));
+            summary.AppendLine();
+            summary.AppendLine("SQL Server");
+            summary.AppendLine("    Server: " + data.SQLServerName);
+            summary.AppendLine("    Instance: " + (data.SQLUseInstanceName ? data.SQLInstanceName : "Default"));
+            summary.AppendLine("    Authentication: " + (data.SQLUseWindowsAuthentication ? "Windows" : "SQL Server"));
+            if (!data.SQLUseWindowsAuthentication)
+            {
+                summary.AppendLine("    Username: " + data.SQLUsername);
+            }
+            summary.AppendLine();
+            summary.AppendLine("License");
+            summary.AppendLine("    Type: " + (data.UseTrialLicense ? "Trial" : "Product key"));
+            if (data.UseTrialLicense)
+            {
+                summary.AppendLine("    Name: " + data.LicenseCustomerName);
+                summary.AppendLine("    Company: " + data.LicenseCompanyName);
+                summary.AppendLine("    Email address: " + data.LicenseEmailAddress);
+                summary.AppendLine("    Country: " + data.LicenseCountry);
+            }
+            else
+            {
+                summary.AppendLine("    License file: " + data.LicenseFile);
+            }
+
+            return summary.ToString();
+        }
+
+        /// <summary>
+        ///     Copies the summary to the clipboard.
+        /// </summary>
+        private void Step3_Summary_CopyLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Clipboard.SetText(Step3_Summary_SummaryTextBox.Text);
+        }
+
+        #endregion STEP 3: SUMMARY
+
+        #region STEP 3: INSTALL
+
+        /// <summary>
+        ///     Binds the install actions to the grid and starts them on the engine's thread.
+        /// </summary>
+        private void Step3_Install_InitializeEngine()
+        {
+            if (step3_Install_InstallerEngine == null)
+            {
+                step3_Install_InstallerEngine = new InstallerEngine();
+
+                step3_Install_InstallerEngine.OnActionsFailed += Step3_Install_OnActionsFailed;
+                step3_Install_InstallerEngine.OnActionsCompleted += Step3_Install_OnActionsCompleted;
+            }
+
+            step3_Install_InstallerEngine.Initialize();
+
+            Step3_Install_DataGridView.DataSource = step3_Install_InstallerEngine.GetDataSource();
+
+            step3_Install_InstallerEngine.StartInstalling();
+        }
+
+        /// <summary>
+        ///     Rolls back the actions that have run.
+        /// </summary>
+        private void Step3_Install_Rollback()
+        {
+            step3_Install_InstallerEngine.RollbackInstallation();
+        }
+
+        /// <summary>
+        ///     After the install, or after a rollback, moves on to the result page.
+        /// </summary>
+        private void Step3_Install_OnActionsCompleted()
+        {
+            if (!InvokeRequired)
+            {
+                BtnNext.Enabled = true;
+                BtnNext.PerformClick();
+            }
+            else
+            {
+                SetBoolHandler handler = SetEnabled;
+                Invoke(handler, BtnNext, true);
+
+                InvokeMethodHandler performClickHandler = PerformClick;
+                Invoke(performClickHandler, BtnNext);
+            }
+        }
+
+        /// <summary>
+        ///     A failed install offers Retry, which rolls back; a failed rollback ends on the result
+        ///     page.
+        /// </summary>
+        private void Step3_Install_OnActionsFailed()
+        {
+            if (step3_Install_InstallerEngine.Rollbacked)
+            {
+                Step3_Install_OnActionsCompleted();
+                return;
+            }
+
+            if (!InvokeRequired)
+            {
+                BtnNext.Visible = false;
+                BtnRetry.Visible = true;
+                BtnRetry.Focus();
+            }
+            else
+            {
+                SetBoolHandler boolHandler = SetVisible;
+                Invoke(boolHandler, BtnNext, false);
+                Invoke(boolHandler, BtnRetry, true);
+
+                InvokeMethodHandler focusHandler = SetFocus;
+                Invoke(focusHandler, BtnRetry);
+            }
+        }
+
+        /// <summary>
+        ///     Shows the errors of an install action.
+        /// </summary>
+        private void Step3_Install_DataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex == 2 &&
+                e.RowIndex >= 0 &&
+                !string.IsNullOrEmpty(
+                    Step3_Install_DataGridView.Rows[e.RowIndex].Cells["Step3_Install_ResultDataGridViewColumn"].Value.ToString()))
+            {
+                step3_Install_InstallerEngine.GetDetailMessageBox(e.RowIndex);
+            }
+        }
+
+        #endregion STEP 3: INSTALL
+
+        #region STEP 4: RESULT
+
+        /// <summary>
+        ///     Opens the web application in the default browser.
+        /// </summary>
+        private void Step4_Result_LabelFinishWebAppLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start(Step4_Result_WebAppLinkLabel.Text);
+        }
+
+        #endregion STEP 4: RESULT
 
         #endregion OTHER METHODS
     }

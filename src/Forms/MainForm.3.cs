@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.ServiceProcess;
 using System.Windows.Forms;
+using ELLEDEX.Monitor.Installer.Features;
+using ELLEDEX.Monitor.Installer.Install;
 using ELLEDEX.Monitor.Installer.Properties;
-using ELLEDEX.Monitor.Shared.SelfUpdating;
-using ELLEDEX.Monitor.Shared.Settings;
-using ELLEDEX.Monitor.Shared.Utilities;
+using ELLEDEX.Monitor.Installer.Requirements;
 
 namespace ELLEDEX.Monitor.Installer.Forms
 {
@@ -25,5 +25,54 @@ namespace ELLEDEX.Monitor.Installer.Forms
         private delegate void SetBoolHandler(object obj, bool value);
         private delegate void SetTextHandler(object obj, string value);
         private delegate void InvokeMethodHandler(object obj);
+
+        private RequirementChecksEngine step2_RequirementChecks_RequirementChecksEngine;
+        private WindowsFeatureEngine step2_InstallFeatures_WindowsFeatureEngine;
+        private InstallerEngine step3_Install_InstallerEngine;
+        /// <summary>
+        /// Raised while the product key handler appends a dash itself.
+        /// </summary>
+        private bool productKeyChanging;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            Instance = this;
+        }
+
+        /// <summary>
+        /// The open wizard; bound objects marshal their change notifications to its thread.
+        /// </summary>
+        public static MainForm Instance { get; private set; }
+
+        private static void SetEnabled(object obj, bool value)
+        {
+            ((Control) obj).Enabled = value;
+        }
+
+        private static void SetVisible(object obj, bool value)
+        {
+            ((Control) obj).Visible = value;
+        }
+
+        private static void SetText(object obj, string value)
+        {
+            ((Control) obj).Text = value;
+        }
+
+        private static void SetValue(object obj, int value)
+        {
+            ((ProgressBar) obj).Value = value;
+        }
+
+        private static void SetFocus(object obj)
+        {
+            ((Control) obj).Focus();
+        }
+
+        private static void PerformClick(object obj)
+        {
+            ((Button) obj).PerformClick();
+        }
     }
 }

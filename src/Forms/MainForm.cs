@@ -382,6 +382,27 @@ namespace ELLEDEX.Monitor.Installer.Forms
             }
         }
 
+        private void BtnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Closing asks for confirmation, except on the update and result pages, where the wizard
+        /// has nothing left to do.
+        /// </summary>
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            var installStep = (InstallSteps) unselectableTabControl.SelectedIndex;
+            if (installStep == InstallSteps.Step1_VersionCheckFail || installStep == InstallSteps.Step4_Result)
+            {
+                return;
+            }
+
+            e.Cancel = MessageBox.Show("Are you sure you want to cancel the installation?", "Jalnelin Server Installer",
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes;
+        }
+
         private void DataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // Only column 1 is styled. Row -1 is the header row, which has no data cell.
@@ -495,7 +516,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
 
         private static void HideProgress()
         {
-            InvokeMethodHandler invokeMethodHandler = obj => { obj.Hide(); };
+            InvokeMethodHandler invokeMethodHandler = obj => { ((Form) obj).Hide(); };
 
             // Hiding may be called from a worker thread, so it is marshalled to the thread that
             // owns the window.

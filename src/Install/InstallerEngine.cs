@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
-using ELLEDEX.Monitor.Installer.Locale;
 using ELLEDEX.Monitor.Installer.Types.Enums;
 using ELLEDEX.Monitor.Installer.Types.Abstract;
 using ELLEDEX.Monitor.Installer.Helpers;

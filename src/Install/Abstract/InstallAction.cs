@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ELLEDEX.Monitor.Installer.Types.Abstract;
 using ELLEDEX.Monitor.Installer.Types.Enums;
-using ELLEDEX.Monitor.Installer.Locale;
 
 namespace ELLEDEX.Monitor.Installer.Install.Abstract
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ELLEDEX.Monitor.Installer.Types.Exceptions;
 
 namespace ELLEDEX.Monitor.Installer.Types.Abstract
 {

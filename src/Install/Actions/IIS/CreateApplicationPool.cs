@@ -29,7 +29,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             try
             {
                 // All (web and service) application pools can run on the same .NET Framework build
-                ApplicationPoolConfiguration frameworkConfiguration = ApplicationPoolConfiguration.Create(DotNetFrameworkBuild.V4_0_30319);
+                ApplicationPoolConfiguration frameworkConfiguration = ApplicationPoolConfiguration.Create();
 
                 // "jalnelin_ws" is the pool of the website root in CreateWebsite. The other four
                 // names are the pools passed in CreateApplication, so all of them must match.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ELLEDEX.Monitor.Installer.Locale;
 using ELLEDEX.Monitor.Installer.Helpers;
 using ELLEDEX.Monitor.Installer.Types;
 using ELLEDEX.Monitor.Installer.Install.Abstract;

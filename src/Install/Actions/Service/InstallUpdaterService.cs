@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using ELLEDEX.Monitor.Installer.Locale;
 using ELLEDEX.Monitor.Installer.Types;
 using ELLEDEX.Monitor.Installer.Helpers;
 using ELLEDEX.Monitor.Installer.Install.Abstract;

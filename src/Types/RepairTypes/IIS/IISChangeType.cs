@@ -1,0 +1,9 @@
+namespace ELLEDEX.Monitor.Installer.Types.RepairTypes.IIS
+{
+    enum IISChangeType
+    {
+        RemoveWebsite,
+        RemoveApplicationPool,
+        ClearWebsiteBinding
+    }
+}

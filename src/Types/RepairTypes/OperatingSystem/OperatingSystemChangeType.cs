@@ -1,0 +1,7 @@
+namespace ELLEDEX.Monitor.Installer.Types.RepairTypes.OperatingSystem
+{
+    enum OperatingSystemChangeType
+    {
+        Restart
+    }
+}

@@ -1,0 +1,8 @@
+namespace ELLEDEX.Monitor.Installer.Types.RepairTypes.Registry
+{
+    enum RegistryChangeType
+    {
+        Add,
+        Remove
+    }
+}

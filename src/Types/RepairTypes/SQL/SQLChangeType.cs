@@ -1,0 +1,7 @@
+namespace ELLEDEX.Monitor.Installer.Types.RepairTypes.SQL
+{
+    enum SQLChangeType
+    {
+        DeleteDatabase
+    }
+}

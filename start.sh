@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds the installer, starts the stand-ins it needs on loopback and opens the wizard with Mono.
+# Options are passed on to the installer, for example: ./start.sh --report-level=2
+set -e
+cd "$(dirname "$0")"
+root="$PWD"
+dotnet build Installer.slnx -nologo -v q >/dev/null
+
+# The emulated Windows host; its folder is also the working directory, where C:\... paths land.
+export HOST_STANDIN_DIR="${HOST_STANDIN_DIR:-$root/.host}"
+[ -d "$HOST_STANDIN_DIR" ] || cp -r stubs/host "$HOST_STANDIN_DIR"
+export PATH="$root/stubs/bin:$PATH"
+export LICENSE_SERVICE_URL="${LICENSE_SERVICE_URL:-http://127.0.0.1:8089/LicenseRequests.asmx}"
+
+cd "$HOST_STANDIN_DIR"
+if [ -z "$DISPLAY" ]; then
+  exec xvfb-run -a -s "-screen 0 1024x768x24" mono "$root/src/bin/Debug/net48/ServerInstaller.exe" "$@"
+fi
+exec mono "$root/src/bin/Debug/net48/ServerInstaller.exe" "$@"
