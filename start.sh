@@ -12,6 +12,11 @@ export HOST_STANDIN_DIR="${HOST_STANDIN_DIR:-$root/.host}"
 export PATH="$root/stubs/bin:$PATH"
 export LICENSE_SERVICE_URL="${LICENSE_SERVICE_URL:-http://127.0.0.1:8089/LicenseRequests.asmx}"
 
+# SQL Server stand-in: the default instance on 1433 and the named instance SQLEXPRESS through the
+# SQL Server Browser on UDP 1434, with the login sa / Secret123. It ends with the wizard.
+mono stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe --port 1433 --instance SQLEXPRESS \
+  --data "$HOST_STANDIN_DIR/sql" --login "${SQL_LOGIN:-sa:Secret123}" --parent $$ &
+
 cd "$HOST_STANDIN_DIR"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1024x768x24" mono "$root/src/bin/Debug/net48/ServerInstaller.exe" "$@"

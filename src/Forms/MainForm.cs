@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceProcess;
@@ -256,7 +257,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
                             StartInfo =
                             {
                                 FileName =
-                                    @"C:\Hosting\Admin\PCMonitorAdmin.exe",
+                                    Path.Combine(InstallerData.INSTALL_DIR, "Admin", "PCMonitorAdmin.exe"),
                                 UseShellExecute = true
                             }
                         }.Start();

@@ -62,6 +62,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             }
             Environment.SetEnvironmentVariable("HOST_STANDIN_DIR", folder);
+            Environment.CurrentDirectory = folder;
             Environment.SetEnvironmentVariable("LICENSE_SERVICE_URL", "http://127.0.0.1:9/LicenseRequests.asmx");
             typeof(InstallerData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Run(Logger.Initialize);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using ELLEDEX.Monitor.Installer.Helpers;
 using ELLEDEX.Monitor.Installer.Types;
 using ELLEDEX.Monitor.Installer.Install.Abstract;
@@ -31,34 +32,34 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
                 // The underlying exception text is dropped in favour of a fixed message.
                 try
                 {
-                    IOOperations.ReplaceInFile(@"C:\Hosting\Admin\PCMonitorAdmin.exe.config", "%CONNECTION_STRING%", connectionString);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Admin", "PCMonitorAdmin.exe.config"), "%CONNECTION_STRING%", connectionString);
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Admin Configuration file.")); }
 
                 try
                 {
-                    IOOperations.ReplaceInFile(@"C:\Hosting\Service\Web.config", "%CONNECTION_STRING%", connectionString);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "Web.config"), "%CONNECTION_STRING%", connectionString);
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Service Configuration file.")); }
 
                 try
                 {
-                    IOOperations.ReplaceInFile(@"C:\Hosting\WebApp\configuration\settings.pcm", "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "WebApp", "configuration", "settings.pcm"), "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Web Application Configuration file.")); }
 
                 try
                 {
-                    IOOperations.ReplaceInFile(@"C:\Hosting\Service\crossdomain.xml", "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
-                    IOOperations.ReplaceInFile(@"C:\Hosting\Service\crossdomain.xml", "%WEBAPP_URL%", string.Format("https://{0}/{1}", InstallerData.Instance.NetworkHostname, "web"));
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "crossdomain.xml"), "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "crossdomain.xml"), "%WEBAPP_URL%", string.Format("https://{0}/{1}", InstallerData.Instance.NetworkHostname, "web"));
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Service Crossdomain's Configuration file.")); }
 
                 // Failures on this file are swallowed and produce no error entry.
                 try
                 {
-                    IOOperations.ReplaceInFile(@"C:\Hosting\App\Web.config", "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
-                    IOOperations.ReplaceInFile(@"C:\Hosting\App\Web.config", "%PRODUCT_KEY%", InstallerData.Instance.ServerLicense.ProductKey);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "App", "Web.config"), "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "App", "Web.config"), "%PRODUCT_KEY%", InstallerData.Instance.ServerLicense.ProductKey);
                 }
                 catch { }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 using ELLEDEX.Monitor.Installer.Helpers;
 using ELLEDEX.Monitor.Installer.Types;
@@ -27,7 +28,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.SQL
                 {
                     // The script is read from the folder that ExtractInstallationFiles creates, so
                     // extraction has to run first.
-                    if (!sql.ExecuteScriptFromFile(@"C:\Hosting\SQL\script.sql"))
+                    if (!sql.ExecuteScriptFromFile(Path.Combine(InstallerData.INSTALL_DIR, "SQL", "script.sql")))
                         Errors.Add(new SQLOperationFailedError(GetType(), "ExecuteSQLScript has failed."));
                 }
                 catch (Exception e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Diagnostics;
 
 using ELLEDEX.Monitor.Installer.Types;
@@ -27,10 +28,10 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                 // The MSI runs only when the service is absent. When the service is already
                 // installed it is just started if it is stopped, and a failed start on that path
                 // is not reported.
-                if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists("PulsewayServerUpdate"))
+                if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                 {
                     Process installer = new Process();
-                    installer.StartInfo.FileName = @"C:\Hosting\Updater\ServerUpdate_x64.msi";
+                    installer.StartInfo.FileName = Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi");
                     // Quiet mode shows no UI, and WaitForExit blocks the install thread until the
                     // MSI finishes. The exit code is never read, so success is judged only by the
                     // service existing afterwards.
@@ -38,18 +39,18 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                     installer.Start();
                     installer.WaitForExit();
 
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists("PulsewayServerUpdate"))
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                         Errors.Add(new ServiceFailedToInstall(GetType(), "Pulseway Updater Service has failed to install."));
 
                     // A start is attempted even when the service was not found. A failed install
                     // can therefore record both errors.
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService("PulsewayServerUpdate"))
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME))
                         Errors.Add(new ServiceFailedToStart(GetType(), "Pulseway Updater Service has failed to start."));
                 }
                 else
                 {
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceIsRunning("PulsewayServerUpdate"))
-                        ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService("PulsewayServerUpdate");
+                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceIsRunning(InstallerData.UPDATER_SERVICE_NAME))
+                        ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME);
                 }
             }
             catch (Exception e)
@@ -75,7 +76,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
             {
                 Process uninstaller = new Process();
                 uninstaller.StartInfo.FileName = "msiexec";
-                uninstaller.StartInfo.Arguments = @"/x C:\Hosting\Updater\ServerUpdate_x64.msi /q";
+                uninstaller.StartInfo.Arguments = "/x " + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + " /q";
                 uninstaller.Start();
                 uninstaller.WaitForExit();
             }
