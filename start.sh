@@ -17,6 +17,10 @@ export LICENSE_SERVICE_URL="${LICENSE_SERVICE_URL:-http://127.0.0.1:8089/License
 mono stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe --port 1433 --instance SQLEXPRESS \
   --data "$HOST_STANDIN_DIR/sql" --login "${SQL_LOGIN:-sa:Secret123}" --parent $$ &
 
+# Licence web service stand-in: refuses every licence, records reported events in events.tsv.
+mono stubs/LicenseService/bin/Debug/net48/LicenseServiceStandIn.exe --port 8089 \
+  --latest-version "${LICENSE_LATEST_VERSION:-23}" --events "$HOST_STANDIN_DIR/events.tsv" --parent $$ &
+
 cd "$HOST_STANDIN_DIR"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1024x768x24" mono "$root/src/bin/Debug/net48/ServerInstaller.exe" "$@"

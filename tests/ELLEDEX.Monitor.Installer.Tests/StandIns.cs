@@ -19,7 +19,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
             DataFolder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
             var path = Path.Combine(TestHost.RepositoryRoot, "stubs", project, "bin", "Debug", "net48", executable);
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + path + "\" --port " + port + " --data \"" + DataFolder + "\" --parent " + Process.GetCurrentProcess().Id + " " + arguments)
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + path + "\" --port " + port + " --parent " + Process.GetCurrentProcess().Id + " " + string.Format(arguments, DataFolder))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -57,7 +57,18 @@ namespace ELLEDEX.Monitor.Installer.Tests
         /// <summary>The SQL Server stand-in with a full login "sa" and a login "limited" without server permissions.</summary>
         public static StandInServer SqlServer(int port, string extra = "")
         {
-            return new StandInServer("SqlServer", "SqlServerStandIn.exe", port, "--login sa:Secret123 --login limited:Limited123: " + extra);
+            return new StandInServer("SqlServer", "SqlServerStandIn.exe", port, "--data \"{0}\" --login sa:Secret123 --login limited:Limited123: " + extra);
+        }
+
+        /// <summary>The licence service stand-in; the reported events go to events.tsv of its data folder.</summary>
+        public static StandInServer LicenseService(int port, int latestVersion)
+        {
+            return new StandInServer("LicenseService", "LicenseServiceStandIn.exe", port, "--latest-version " + latestVersion + " --events \"{0}/events.tsv\"");
+        }
+
+        public string Url
+        {
+            get { return "http://127.0.0.1:" + Port + "/LicenseRequests.asmx"; }
         }
 
         public static readonly Lazy<StandInServer> Sql = new Lazy<StandInServer>(() => SqlServer(14331));

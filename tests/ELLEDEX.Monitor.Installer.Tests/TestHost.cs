@@ -44,7 +44,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
 
         private static string FindRepositoryRoot()
         {
-            var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            var folder = new DirectoryInfo(Path.GetDirectoryName(typeof(TestHost).Assembly.Location));
             while (!Directory.Exists(Path.Combine(folder.FullName, "stubs", "host"))) folder = folder.Parent;
             return folder.FullName;
         }
@@ -135,8 +135,14 @@ namespace ELLEDEX.Monitor.Installer.Tests
             {
                 var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 lock (messages) messages.Add(text == null ? box.Text : (string) text.GetValue(box));
-                box.DialogResult = DialogResult.OK;
-                box.Close();
+                // A box shown by a worker thread is closed on that thread.
+                MethodInvoker close = () =>
+                {
+                    box.DialogResult = DialogResult.OK;
+                    box.Close();
+                };
+                if (box.InvokeRequired) box.BeginInvoke(close);
+                else close();
             }
         }
 
