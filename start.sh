@@ -10,6 +10,8 @@ dotnet build Installer.slnx -nologo -v q >/dev/null
 export HOST_STANDIN_DIR="${HOST_STANDIN_DIR:-$root/.host}"
 [ -d "$HOST_STANDIN_DIR" ] || cp -r stubs/host "$HOST_STANDIN_DIR"
 export PATH="$root/stubs/bin:$PATH"
+# Web requests other than to loopback (such as the public IP lookup) go to a closed loopback proxy.
+export http_proxy=http://127.0.0.1:9 no_proxy=127.0.0.1,localhost
 export LICENSE_SERVICE_URL="${LICENSE_SERVICE_URL:-http://127.0.0.1:8089/LicenseRequests.asmx}"
 
 # SQL Server stand-in: the default instance on 1433 and the named instance SQLEXPRESS through the

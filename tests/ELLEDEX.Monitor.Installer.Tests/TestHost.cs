@@ -5,6 +5,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
     using System.IO;
     using System.Linq;
     using System.Reflection;
+    using System.Runtime.ExceptionServices;
     using System.Threading;
     using System.Windows.Forms;
     using ELLEDEX.Monitor.Installer.Forms;
@@ -21,8 +22,15 @@ namespace ELLEDEX.Monitor.Installer.Tests
 
         public static readonly string RepositoryRoot = FindRepositoryRoot();
 
+        /// <summary>Called on the UI thread with each other dialog that opens, then the dialog is closed.</summary>
+        public static Action<Form> OnDialog;
+
         static TestHost()
         {
+            // Web requests other than to loopback go to a closed loopback proxy, so nothing leaves this machine.
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+            Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(RepositoryRoot, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             // The thread touches no static member of this class until the constructor is done.
             var ready = new ManualResetEvent(false);
             Control control = null;
@@ -67,6 +75,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
             typeof(InstallerData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Run(Logger.Initialize);
             lock (messages) messages.Clear();
+            OnDialog = null;
             return folder;
         }
 
@@ -85,7 +94,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 try { action(); }
                 catch (Exception ex) { failure = ex; }
             }));
-            if (failure != null) throw new TargetInvocationException(failure);
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
         public static T Run<T>(Func<T> function)
@@ -131,6 +140,11 @@ namespace ELLEDEX.Monitor.Installer.Tests
 
         private static void CloseMessageBoxes()
         {
+            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "SolutionExplorerDialog").ToList())
+            {
+                if (OnDialog != null) OnDialog(dialog);
+                dialog.Close();
+            }
             foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

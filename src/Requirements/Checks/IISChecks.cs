@@ -36,14 +36,14 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
                         Errors.Add(new IISBindingConflictPossibleError(GetType(), string.Format("There is a website in the IIS Server that has a conflicting binding HTTPS 443 on {0}", InstallerData.Instance.NetworkIPAddress)));
 
                     // The four conditions are independent, so one run can report several of them.
-                    if (IISHelper.WebsiteExists("pulseway"))
-                        Errors.Add(new IISWebsiteExistsError(GetType(), string.Format("{0} Website already exists in the IIS Server.", "pulseway")));
+                    if (IISHelper.WebsiteExists(InstallerData.IIS_WS_WEBSITE_NAME))
+                        Errors.Add(new IISWebsiteExistsError(GetType(), string.Format("{0} Website already exists in the IIS Server.", InstallerData.IIS_WS_WEBSITE_NAME)));
 
                     if (IISHelper.WebsiteExists("Default Web Site"))
                         Errors.Add(new IISDefaultWebSiteExists(GetType(), "Default website exists in the IIS Server."));
 
-                    if (IISHelper.ApplicationPoolExists("pulseway_ws"))
-                        Errors.Add(new IISApplicationPoolExistsError(GetType(), string.Format("{0} Application Pool already exists in the IIS Server", "pulseway_ws")));
+                    if (IISHelper.ApplicationPoolExists(InstallerData.IIS_WS_APPLICATION_POOL_NAME))
+                        Errors.Add(new IISApplicationPoolExistsError(GetType(), string.Format("{0} Application Pool already exists in the IIS Server", InstallerData.IIS_WS_APPLICATION_POOL_NAME)));
                 }
             }
             catch (Exception ex)
