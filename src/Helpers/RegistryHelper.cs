@@ -76,9 +76,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             var key = GetKey(path);
             try
             {
-                // The name comparison is exact and case-sensitive, although registry key names are
-                // not.
-                return key != null && key.GetSubKeyNames().Contains(keyName);
+                // Registry key names are not case-sensitive, so neither is the comparison.
+                return key != null && key.GetSubKeyNames().Contains(keyName, StringComparer.OrdinalIgnoreCase);
 
             }
             catch
