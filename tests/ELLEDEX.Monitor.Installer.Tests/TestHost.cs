@@ -25,6 +25,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
         /// <summary>Called on the UI thread with each other dialog that opens, then the dialog is closed.</summary>
         public static Action<Form> OnDialog;
 
+        /// <summary>The answer given to the message boxes.</summary>
+        public static DialogResult Answer;
+
         static TestHost()
         {
             // Web requests other than to loopback go to a closed loopback proxy, so nothing leaves this machine.
@@ -76,6 +79,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
             Run(Logger.Initialize);
             lock (messages) messages.Clear();
             OnDialog = null;
+            Answer = DialogResult.OK;
             return folder;
         }
 
@@ -122,12 +126,12 @@ namespace ELLEDEX.Monitor.Installer.Tests
         }
 
         /// <summary>Waits, pumping the UI thread, until the condition holds.</summary>
-        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        public static void WaitFor(Func<bool> condition, int seconds = 30, Func<string> explain = null)
         {
             var deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (!Run(condition))
             {
-                if (DateTime.UtcNow > deadline) throw new TimeoutException("The condition was not met in time.");
+                if (DateTime.UtcNow > deadline) throw new TimeoutException("The condition was not met in time. " + (explain == null ? "" : Run(explain)));
                 Thread.Sleep(50);
             }
         }
@@ -152,7 +156,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 // A box shown by a worker thread is closed on that thread.
                 MethodInvoker close = () =>
                 {
-                    box.DialogResult = DialogResult.OK;
+                    box.DialogResult = Answer;
                     box.Close();
                 };
                 if (box.InvokeRequired) box.BeginInvoke(close);

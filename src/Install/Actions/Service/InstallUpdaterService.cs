@@ -31,11 +31,12 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                 if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                 {
                     Process installer = new Process();
-                    installer.StartInfo.FileName = Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi");
+                    // The package is handed to msiexec, as the rollback does, with its path quoted.
+                    installer.StartInfo.FileName = "msiexec";
                     // Quiet mode shows no UI, and WaitForExit blocks the install thread until the
                     // MSI finishes. The exit code is never read, so success is judged only by the
                     // service existing afterwards.
-                    installer.StartInfo.Arguments = "/q";
+                    installer.StartInfo.Arguments = "/i \"" + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + "\" /q";
                     installer.Start();
                     installer.WaitForExit();
 
@@ -76,7 +77,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
             {
                 Process uninstaller = new Process();
                 uninstaller.StartInfo.FileName = "msiexec";
-                uninstaller.StartInfo.Arguments = "/x " + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + " /q";
+                uninstaller.StartInfo.Arguments = "/x \"" + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + "\" /q";
                 uninstaller.Start();
                 uninstaller.WaitForExit();
             }
