@@ -71,6 +71,14 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             }
         }
 
+        /// <summary>Gets the usage of a registered command line parameter.</summary>
+        /// <param name="name">Parameter name.</param>
+        internal static string GetUsage(string name)
+        {
+            ParameterDescriptor descriptor;
+            return Descriptors.TryGetValue(name, out descriptor) ? descriptor.Usage : "Unknown parameter.";
+        }
+
         /// <summary>Processes single command line parameter.</summary>
         /// <param name="parameter">Command line parameter.</param>
         private static void ParseParameter(string parameter)
@@ -99,9 +107,8 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             // check command syntax
             if (operation.Length - 1 != handler.GetParameters().Length)
             {
-                // This needs a handler registered as "help" that takes one value. Otherwise a
-                // KeyNotFoundException is thrown instead. For example, "port" given to a one-value
-                // handler has 0 values where 1 is expected.
+                // The "help" handler of ParameterList writes the usage of the option first. For
+                // example, "port" given to a one-value handler has 0 values where 1 is expected.
                 Parameters["help"].Invoke(null, new object[] { operation[0] });
                 throw new SyntaxErrorException("Incorrent parameter syntax.");
             }

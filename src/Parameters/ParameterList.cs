@@ -113,6 +113,12 @@ namespace ELLEDEX.Monitor.Installer.Parameters
         public const string PARAMETER_LIST = "-list";
         public const string PARAMETER_LIST_SMALL = "/?";
 
+        /// <summary>
+        /// ParameterHelper invokes this handler with the name of an option given with the wrong
+        /// number of values.
+        /// </summary>
+        const string HELP = "help";
+
 #endregion Constants
 
 #region Parameters
@@ -357,6 +363,12 @@ namespace ELLEDEX.Monitor.Installer.Parameters
         {
             Logger.Instance.LogInformation(licenseEmailAddress, "License email address", EventCode.ParameterInformation);
             UnattendedInstallerProperties.Instance.LicenseEmailAddress = licenseEmailAddress;
+        }
+
+        [Parameter(HELP, "Shows how a parameter is used", new[] { "Parameter name" })]
+        public static void Help(string parameterName)
+        {
+            System.Console.WriteLine(ParameterHelper.GetUsage(parameterName));
         }
 
         #endregion Parameters
