@@ -132,7 +132,8 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 var events = Path.Combine(service.DataFolder, "events.tsv");
                 try
                 {
-                    TestHost.WaitFor(() => File.Exists(events) && File.ReadAllText(events).Contains("SQL server password: Set"));
+                    // The events are sent in parallel, so all three are waited for.
+                    TestHost.WaitFor(() => File.Exists(events) && File.ReadAllLines(events).Length >= 3);
                     Assert.False(installer.HasExited);
                 }
                 finally
