@@ -207,7 +207,7 @@ namespace Microsoft.Web.Administration
             get { return Element.Elements(itemName).Count(); }
         }
 
-        public T this[string name]
+        public new T this[string name]
         {
             get
             {

@@ -125,21 +125,28 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 errors.Select(error => error.GetType()));
         }
 
+        /// <summary>Runs the checks in a new wizard; only missing features fail, so Install is offered.</summary>
+        private static MainForm OpenChecksUntilInstallIsOffered()
+        {
+            var form = TestHost.OpenWizard();
+            TestHost.Run(() =>
+            {
+                form.Field<UnselectableTabControl>("unselectableTabControl").SelectPage(InstallSteps.Step2_RequirementChecks);
+                form.Call("Step2_RequirementChecks_InitializeEngine");
+            });
+            TestHost.WaitFor(() => Visible(form, "BtnInstall"));
+            return form;
+        }
+
         [Fact]
         public void MissingFeaturesAreInstalledFromTheChecksPage()
         {
             var host = GoodHost();
             SetFeatureState("Web-WebSockets", "Available");
             SetFeatureState("WAS-Config-APIs", "Available");
-            var form = TestHost.OpenWizard();
+            var form = OpenChecksUntilInstallIsOffered();
             try
             {
-                TestHost.Run(() =>
-                {
-                    form.Field<UnselectableTabControl>("unselectableTabControl").SelectPage(InstallSteps.Step2_RequirementChecks);
-                    form.Call("Step2_RequirementChecks_InitializeEngine");
-                });
-                TestHost.WaitFor(() => Visible(form, "BtnInstall"));
                 TestHost.Run(() => form.Field<Button>("BtnInstall").PerformClick());
 
                 // The features are added, then the wizard returns to the checks, which now pass.
@@ -159,15 +166,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
         {
             GoodHost();
             SetFeatureState("Web-WebSockets", "Available");
-            var form = TestHost.OpenWizard();
+            var form = OpenChecksUntilInstallIsOffered();
             try
             {
-                TestHost.Run(() =>
-                {
-                    form.Field<UnselectableTabControl>("unselectableTabControl").SelectPage(InstallSteps.Step2_RequirementChecks);
-                    form.Call("Step2_RequirementChecks_InitializeEngine");
-                });
-                TestHost.WaitFor(() => Visible(form, "BtnInstall"));
                 SetFeatureState("Web-WebSockets", "Removed");
                 TestHost.Run(() => form.Field<Button>("BtnInstall").PerformClick());
                 TestHost.WaitFor(() => Visible(form, "BtnRetry"));
@@ -220,7 +221,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 var warning = new OperatingSystemChecks().ExecuteCheck().OfType<SSL2ProtocolIsEnabledWarning>().Single();
                 Assert.True(warning.Warning);
                 Assert.True(warning.Repair());
-                Assert.Empty(new OperatingSystemChecks().ExecuteCheck().OfType<SSL2ProtocolIsEnabledWarning>());
+                Assert.DoesNotContain(new OperatingSystemChecks().ExecuteCheck(), error => error is SSL2ProtocolIsEnabledWarning);
             }
             finally
             {
