@@ -9,6 +9,8 @@ dotnet build Installer.slnx -nologo -v q >/dev/null
 # The emulated Windows host; its folder is also the working directory, where C:\... paths land.
 export HOST_STANDIN_DIR="${HOST_STANDIN_DIR:-$root/.host}"
 [ -d "$HOST_STANDIN_DIR" ] || cp -r stubs/host "$HOST_STANDIN_DIR"
+# The stand-ins of stubs/bin come first on PATH; the real shutdown must never be reached.
+[ -x stubs/bin/shutdown ] || { echo "stubs/bin/shutdown is missing" >&2; exit 1; }
 export PATH="$root/stubs/bin:$PATH"
 # Web requests other than to loopback (such as the public IP lookup) go to a closed loopback proxy.
 export http_proxy=http://127.0.0.1:9 no_proxy=127.0.0.1,localhost

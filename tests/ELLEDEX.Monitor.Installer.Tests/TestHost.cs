@@ -33,7 +33,10 @@ namespace ELLEDEX.Monitor.Installer.Tests
             // Web requests other than to loopback go to a closed loopback proxy, so nothing leaves this machine.
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
             Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(RepositoryRoot, "stubs", "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            // The stand-ins of stubs/bin come first on PATH; without them a fix could reach the real shutdown.
+            var stubs = Path.Combine(RepositoryRoot, "stubs", "bin");
+            if (!File.Exists(Path.Combine(stubs, "shutdown"))) throw new InvalidOperationException("stubs/bin/shutdown is missing.");
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             // The thread touches no static member of this class until the constructor is done.
             var ready = new ManualResetEvent(false);
             Control control = null;
