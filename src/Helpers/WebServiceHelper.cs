@@ -33,7 +33,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 var endpoint = Environment.GetEnvironmentVariable(ENDPOINT_SETTING);
                 return string.IsNullOrEmpty(endpoint)
                     ? new[] { InstallerData.MASTER_ENDPOINT, InstallerData.SLAVE_ENDPOINT }
-                    : new[] { endpoint, endpoint };
+                    : new[] { endpoint };
             }
         }
 
