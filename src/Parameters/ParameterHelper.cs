@@ -79,6 +79,12 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             return Descriptors.TryGetValue(name, out descriptor) ? descriptor.Usage : "Unknown parameter.";
         }
 
+        /// <summary>Gets the usage of every registered command line parameter, one line each.</summary>
+        internal static string GetUsages()
+        {
+            return string.Join(Environment.NewLine, Descriptors.Values.Select(descriptor => descriptor.Usage));
+        }
+
         /// <summary>Processes single command line parameter.</summary>
         /// <param name="parameter">Command line parameter.</param>
         private static void ParseParameter(string parameter)

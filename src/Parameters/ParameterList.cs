@@ -365,6 +365,13 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             UnattendedInstallerProperties.Instance.LicenseEmailAddress = licenseEmailAddress;
         }
 
+        [Parameter(PARAMETER_LIST_SMALL, "Lists the command line parameters")]
+        [Parameter(PARAMETER_LIST, "Lists the command line parameters")]
+        public static void ListParameters()
+        {
+            System.Console.WriteLine(ParameterHelper.GetUsages());
+        }
+
         [Parameter(HELP, "Shows how a parameter is used", new[] { "Parameter name" })]
         public static void Help(string parameterName)
         {

@@ -4,6 +4,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
     using System.Data;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Reflection;
     using ELLEDEX.Monitor.Installer.Parameters;
     using ELLEDEX.Monitor.Installer.Types;
@@ -87,25 +88,46 @@ namespace ELLEDEX.Monitor.Installer.Tests
             Assert.Equal("Unknown parameter.", error.Message);
         }
 
+        /// <summary>What the action writes to the console.</summary>
+        private static string ConsoleOutput(Action action)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString().Trim();
+        }
+
         [Theory]
         [InlineData("--dns-name", "--dns-name=<DNS name>  Set the DNS name the service will listen to")]
         [InlineData("-la=yes", "-la  Marks the license agreement as agreed")]
         public void AWrongNumberOfValuesShowsTheUsageAndIsASyntaxError(string option, string usage)
         {
             TestHost.NewHost();
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
+            var output = ConsoleOutput(() =>
             {
                 var error = Assert.Throws<SyntaxErrorException>(() => ParameterHelper.ParseParameters(new[] { option }));
                 Assert.Equal("Incorrent parameter syntax.", error.Message);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.Equal(usage, output.ToString().Trim());
+            });
+            Assert.Equal(usage, output);
+        }
+
+        [Fact]
+        public void TheListSwitchWritesTheUsageOfEveryOption()
+        {
+            TestHost.NewHost();
+            var lines = ConsoleOutput(() => ParameterHelper.ParseParameters(new[] { "/?" })).Split('\n').Select(line => line.TrimEnd('\r')).ToList();
+            var names = typeof(ParameterList).GetMethods().SelectMany(method => method.GetCustomAttributes<Parameter>(false)).Select(parameter => parameter.Name).ToList();
+            Assert.Equal(names.Select(ParameterHelper.GetUsage), lines);
+            Assert.Contains("--log-level=<New log level>  Changes the logging level", lines);
+            Assert.Contains("/?  Lists the command line parameters", lines);
         }
 
         private static Process StartInstaller(string host, string licenseService, params string[] options)

@@ -76,7 +76,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
             {
                 foreach (var group in dialog.Controls[0].Controls.OfType<GroupBox>())
                 {
-                    shown.Add(group.Text + " / " + group.Controls.OfType<Label>().Single().Text.Trim());
+                    shown.Add(string.Join(" / ", group.Controls.OfType<Label>().Select(label => label.Text.Trim())));
                     foreach (var fix in group.Controls.OfType<Button>()) fix.PerformClick();
                 }
             };
@@ -216,6 +216,8 @@ namespace ELLEDEX.Monitor.Installer.Tests
         public void RegistryFixesStopTheSchannelWarnings()
         {
             TestHost.NewHost();
+            // The wizard's fix may have disabled SSL 2.0 on this machine before (Mono keeps the registry across runs).
+            RegistryHelper.RemoveValue("Enabled", Ssl2Server);
             try
             {
                 var warning = new OperatingSystemChecks().ExecuteCheck().OfType<SSL2ProtocolIsEnabledWarning>().Single();

@@ -6,6 +6,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
     using System.Linq;
     using System.Windows.Forms;
     using ELLEDEX.Monitor.Installer.Controls;
+    using ELLEDEX.Monitor.Installer.Forms;
     using ELLEDEX.Monitor.Installer.Helpers;
     using ELLEDEX.Monitor.Installer.Install.Actions.SQL;
     using ELLEDEX.Monitor.Installer.Requirements.Checks;
@@ -123,6 +124,36 @@ namespace ELLEDEX.Monitor.Installer.Tests
             {
                 Assert.False(PageTest("127.0.0.1," + StandInServer.Sql.Value.Port, null, "sa", "Secret123"));
                 Assert.Contains(TestHost.Messages, message => message.StartsWith("Database 'pcmonitor' was found on the server."));
+            }
+            finally
+            {
+                using (var sql = new SQLHelper(InstallerData.Instance)) sql.DeleteDatabase("pcmonitor");
+            }
+        }
+
+        [Fact]
+        public void TheDetailsOfAFailedCreateDatabaseShowTheWholeMessageAboveTheSolution()
+        {
+            TestHost.NewHost();
+            UseServer("127.0.0.1," + StandInServer.Sql.Value.Port);
+            using (var sql = new SQLHelper(InstallerData.Instance)) sql.CreateDatabase("pcmonitor");
+            try
+            {
+                var errors = new CreateDatabase().ExecuteAction();
+                var error = Assert.Single(errors);
+                Assert.StartsWith("An error occured while creating database 'pcmonitor'.\n", error.Message);
+                TestHost.Run(() =>
+                {
+                    using (var dialog = new SolutionExplorerDialog(errors))
+                    {
+                        var group = dialog.Controls[0].Controls.OfType<GroupBox>().Single();
+                        var labels = group.Controls.OfType<Label>().ToList();
+                        Assert.Equal(new[] { error.Tag + error.Message, error.Solution }, labels.Select(label => label.Text));
+                        Assert.True(labels[0].Height >= error.Message.Split('\n').Length * labels[0].Font.Height);
+                        Assert.True(labels[0].Bottom <= labels[1].Top);
+                        Assert.True(labels[1].Height >= 2 * labels[1].Font.Height && labels[1].Bottom <= group.Height);
+                    }
+                });
             }
             finally
             {

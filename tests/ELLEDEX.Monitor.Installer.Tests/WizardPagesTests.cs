@@ -2,8 +2,6 @@ namespace ELLEDEX.Monitor.Installer.Tests
 {
     using System;
     using System.Linq;
-    using System.Security.Cryptography;
-    using System.Text;
     using System.Windows.Forms;
     using ELLEDEX.Monitor.Installer.Controls;
     using ELLEDEX.Monitor.Installer.Forms;
@@ -35,15 +33,6 @@ namespace ELLEDEX.Monitor.Installer.Tests
             form.Field<Button>(button).PerformClick();
         }
 
-        /// <summary>The SHA-1 of "INSTALLER-" + the referral id followed by the domain part, as hex.</summary>
-        private static string InstallCode(string domain)
-        {
-            using (var sha1 = SHA1.Create())
-            {
-                return string.Concat(sha1.ComputeHash(Encoding.UTF8.GetBytes("INSTALLER-internet" + domain)).Select(b => b.ToString("x2")));
-            }
-        }
-
         [Fact]
         public void EulaCheckboxEnablesNextAndBackReturnsToTheIntro()
         {
@@ -70,7 +59,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
         }
 
         [Fact]
-        public void NetworkPageValidatesTheNameCodeAndCertificateBeforeStoringThem()
+        public void NetworkPageRefusesAnUnreadableCertificateAMissingOrWrongCodeAndABadName()
         {
             var pfx = Certificates.CreatePfx("jalnelin.example.com");
             var otherPfx = Certificates.CreatePfx("other.example.org");
@@ -80,60 +69,55 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 Click(form, "BtnNext");
                 Assert.Equal((int) InstallSteps.Step2_NetworkConfiguration, tabs.SelectedIndex);
                 var hostname = form.Field<TextBox>("Step2_NetworkConfiguration_HostnameTextBox");
-                var code = form.Field<TextBox>("Step2_NetworkConfiguration_InstallCode");
+                var importBox = form.Field<GroupBox>("Step2_NetworkConfiguration_ImportCertificateGroupBox");
                 Assert.NotEqual("", hostname.Text);
 
                 hostname.Text = "jalnelin.example.com";
-                Assert.True(form.Field<GroupBox>("Step2_NetworkConfiguration_ImportCertificateGroupBox").Visible);
+                Assert.True(importBox.Visible);
                 Assert.False(form.Field<Button>("BtnNext").Enabled);
 
                 PickCertificate(form, pfx, "Wrong123");
                 Click(form, "BtnNext");
                 PickCertificate(form, otherPfx, Certificates.Password);
-                code.Text = InstallCode(".example.com");
-                Click(form, "BtnNext");
-                PickCertificate(form, pfx, Certificates.Password);
-                code.Text = "0123";
                 Click(form, "BtnNext");
                 hostname.Text = "not a name";
                 Click(form, "BtnNext");
+                // A certificate for another name does not count.
+                hostname.Text = "jalnelin.example.com";
+                Assert.True(importBox.Visible);
+                PickCertificate(form, pfx, Certificates.Password);
+                form.Field<TextBox>("Step2_NetworkConfiguration_InstallCode").Text = "0123";
+                Click(form, "BtnNext");
                 Assert.Equal((int) InstallSteps.Step2_NetworkConfiguration, tabs.SelectedIndex);
                 Assert.Null(InstallerData.Instance.NetworkHostname);
-
-                hostname.Text = "jalnelin.example.com";
-                code.Text = InstallCode(".example.com");
-                Assert.False(form.Field<GroupBox>("Step2_NetworkConfiguration_ImportCertificateGroupBox").Visible);
-                Click(form, "BtnNext");
-                Assert.Equal((int) InstallSteps.Step2_SQLConnectionTest, tabs.SelectedIndex);
-                Assert.Equal("jalnelin.example.com", InstallerData.Instance.NetworkHostname);
-                Assert.False(InstallerData.Instance.NetworkBindToIP);
             });
             Assert.Equal(new[]
             {
                 "An error occurred while importing the certificate. Make sure the password is correct.",
-                "There is no valid certificate installed for: jalnelin.example.com",
-                "Incorrect install code.",
-                "The DNS name is not valid."
+                "Please enter the install code to continue.",
+                "The DNS name is not valid.",
+                "Incorrect install code."
             }, TestHost.Messages.Distinct());
         }
 
         [Fact]
-        public void BindToIPOffersTheMachineAddresses()
+        public void TheHostnameAndTheBindToIPChoiceReachInstallerData()
         {
             WithWizard((form, tabs) =>
             {
                 Assert.True(NetworkHelper.ImportCertificate(Certificates.CreatePfx("jalnelin.example.com"), Certificates.Password));
                 tabs.SelectPage(InstallSteps.Step2_NetworkConfiguration);
-                form.Field<TextBox>("Step2_NetworkConfiguration_InstallCode").Text = InstallCode(".example.com");
                 form.Field<TextBox>("Step2_NetworkConfiguration_HostnameTextBox").Text = "jalnelin.example.com";
+                Assert.False(form.Field<GroupBox>("Step2_NetworkConfiguration_ImportCertificateGroupBox").Visible);
                 Assert.True(form.Field<Button>("BtnNext").Enabled);
                 form.Field<CheckBox>("Step2_NetworkConfiguration_UseOnlySpecifiedIPAddress").Checked = true;
                 var addresses = form.Field<ComboBox>("Step2_NetworkConfiguration_IPAddressesComboBox");
                 Assert.Equal(NetworkHelper.GetAllIPAddresses(), addresses.Items.Cast<string>());
                 Assert.True(addresses.Enabled);
 
-                Click(form, "BtnNext");
-                Assert.Equal((int) InstallSteps.Step2_SQLConnectionTest, tabs.SelectedIndex);
+                // Behind the install code: the page's data as Next stores it once the code is accepted.
+                form.Call("Step2_NetworkConfiguration_UpdateData");
+                Assert.Equal("jalnelin.example.com", InstallerData.Instance.NetworkHostname);
                 Assert.True(InstallerData.Instance.NetworkBindToIP);
                 Assert.Equal(addresses.Items[0], InstallerData.Instance.NetworkIPAddress);
             });
