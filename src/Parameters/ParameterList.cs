@@ -354,11 +354,8 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             UnattendedInstallerProperties.Instance.LicenseCompany = licenseCompany;
         }
 
-        /// <summary>
-        /// This method carries only the short-name attribute, so the long --license-email-address
-        /// constant is not bound to it.
-        /// </summary>
-        [Parameter(LICENSE_EMAIL_ADDRESS_SMALL, "Sets the email address that will be used ")]
+        [Parameter(LICENSE_EMAIL_ADDRESS_SMALL, "Sets the email address that will be used in the license request", new[] { "License Email Address" })]
+        [Parameter(LICENSE_EMAIL_ADDRESS, "Sets the email address that will be used in the license request", new[] { "License Email Address" })]
         public static void LicenseEmailAddress(string licenseEmailAddress)
         {
             Logger.Instance.LogInformation(licenseEmailAddress, "License email address", EventCode.ParameterInformation);

@@ -47,13 +47,12 @@ namespace ELLEDEX.Monitor.Installer.Tests
         [InlineData("--license-product-key", "-lpk", "LicenseProductKey", "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY")]
         [InlineData("--license-name", "-ln", "LicenseName", "Jane Tester")]
         [InlineData("--license-company", "-lc", "LicenseCompany", "Example Ltd")]
-        [InlineData(null, "-lea", "LicenseEmailAddress", "jane@example.com")]
+        [InlineData("--license-email-address", "-lea", "LicenseEmailAddress", "jane@example.com")]
         public void EachOptionIsRecordedByItsLongAndShortName(string longName, string shortName, string property, string value)
         {
             TestHost.NewHost();
             foreach (var name in new[] { longName, shortName })
             {
-                if (name == null) continue;
                 ResetProperties();
                 ParameterHelper.ParseParameters(new[] { value == null ? name : name + "=" + value });
                 Assert.Equal(value ?? (object) true, Property(property));
