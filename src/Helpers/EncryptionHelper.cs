@@ -43,6 +43,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
             byte[] retVal = md5Hasher.ComputeHash(file);
             file.Close();
+            md5Hasher.Dispose();
 
             var sb = new StringBuilder();
             for (int i = 0; i < retVal.Length; i++)

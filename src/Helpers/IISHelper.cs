@@ -19,14 +19,10 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             try
             {
                 serverManager = new ServerManager();
-                // ToList runs before the finally disposes the manager, so callers get a
-                // materialized list rather than a lazy query over a disposed ServerManager. Any
-                // failure yields null, not an empty list.
-                return serverManager.Sites.ToList();
-            }
-            catch (Exception)
-            {
-                return null;
+                // The sites are handed out while the manager is still open, because a site of a
+                // disposed ServerManager can no longer be read. The finally disposes it when the
+                // caller's enumeration ends; a failure reaches the caller's own catch.
+                foreach (var site in serverManager.Sites) yield return site;
             }
             finally
             {
@@ -44,13 +40,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             try
             {
                 serverManager = new ServerManager();
-                // Materialized before disposal for the same reason as the site list; null on
-                // failure, so callers must expect null.
-                return serverManager.ApplicationPools.ToList();
-            }
-            catch (Exception)
-            {
-                return null;
+                // Handed out while the manager is open, for the same reason as the site list.
+                foreach (var applicationPool in serverManager.ApplicationPools) yield return applicationPool;
             }
             finally
             {
@@ -87,8 +78,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             try
             {
                 var websites = EnumerateWebsites();
-                // Enumeration failure is reported as no conflict, so a broken IIS configuration
-                // never blocks the caller here.
+                // Enumeration failure is reported as no conflict by the catch below, so a broken
+                // IIS configuration never blocks the caller here.
                 if (websites == null) return false;
                 var bindings = websites
                     .Select(w => w.Bindings)
@@ -211,6 +202,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 foreach (var site in serverManager.Sites)
                 {
                     var bindings = site.Bindings;
+                    // A site without the binding is left as it is, and keeps running.
+                    if (!bindings.Any(b => b.BindingInformation.Contains(binding))) continue;
                     foreach (var inetBinding in bindings.Where(b => b.BindingInformation.Contains(binding)).ToList())
                         bindings.Remove(inetBinding);
                     // A site with no bindings is not accepted, so a placeholder HTTP binding on
@@ -220,13 +213,12 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                         //cant be empty, pickup the MonitorMagicDefault nub binding
                         site.Bindings.Add("*:9090:","http");
                     }
-                    // Every site is stopped whether or not any binding was removed from it, so
-                    // after this call all sites are stopped until restarted.
+                    // A site that lost a binding is stopped until restarted.
                     site.Stop();
                     stopWebsite = true;
                 }
-                // The flag is set for any site at all, so this commits whenever at least one site
-                // exists; with no sites nothing is written and the call still returns true.
+                // The flag is set for any site that lost a binding; with none nothing is written
+                // and the call still returns true.
                 if (stopWebsite) serverManager.CommitChanges();
 
                 return true;
@@ -347,14 +339,14 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 
                 // For example, website "Default" and alias "app" give "/Default/app".
                 var webconfig_path = string.Format("/{0}/{1}", website, alias);
-                var config = serverManager.GetWebConfiguration(webconfig_path);
+                var config = serverManager.GetWebConfiguration(website, "/" + alias);
 
                 // Set Default Document
                 var defaultDocumentSection = config.GetSection("system.webServer/defaultDocument");
                 var filesCollection = defaultDocumentSection.GetCollection("files");
                 ConfigurationElement addElement = filesCollection.CreateElement("add");
 
-                addElement["Value"] = "index.html";
+                addElement["value"] = "index.html";
                 // The files collection is cleared after the element is created but before it is
                 // added, so index.html becomes the only default document.
                 filesCollection.Clear();
@@ -487,8 +479,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         {
             try
             {
-                // When enumeration fails, the null list makes Any throw, and that exception is
-                // caught here as "does not exist".
+                // When enumeration fails, Any throws, and that exception is caught here as "does
+                // not exist".
                 return EnumerateWebsites().Any(w => w.Name == name);
             }
             catch
@@ -506,7 +498,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         {
             try
             {
-                // A null pool list is handled the same way and reads as "does not exist".
+                // A failed pool enumeration is handled the same way and reads as "does not exist".
                 return EnumerateApplicationPools().Any(p => p.Name == name);
             }
             catch

@@ -51,9 +51,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 				var handler = new GetHostAddressesHandler(Dns.GetHostAddresses);
 				var result = handler.BeginInvoke(hostname, null, null);
 
-				// The wait result is ignored here, so EndInvoke blocks until resolution finishes
-				// even after the timeout; the timeout only delays, it does not cap.
-				result.AsyncWaitHandle.WaitOne(timeout, false);
+				// A resolution that does not finish within the timeout counts as no match.
+				if (!result.AsyncWaitHandle.WaitOne(timeout, false)) return false;
 
 				var addresses = handler.EndInvoke(result);
 				var localIPs = GetAllIPAddresses().ToList();
@@ -192,10 +191,10 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 			var x509Store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
 			x509Store.Open(OpenFlags.OpenExistingOnly);
 
-			// The raw extension bytes are searched as UTF-8 text, so a hostname matches if it
-			// appears as a substring anywhere in the encoded SAN data.
+			// Each DNS name of the extension, one a line, must equal the hostname; a longer name
+			// that only contains it does not match.
 			var cert = x509Store.Certificates.Cast<X509Certificate2>().Where(certificate =>
-				certificate.Extensions.Cast<X509Extension>().Where(extension => extension.Oid.FriendlyName == "Subject Alternative Name").Any(extension => Encoding.UTF8.GetString(extension.RawData).Contains(hostname))
+				certificate.Extensions.Cast<X509Extension>().Where(extension => extension.Oid.FriendlyName == "Subject Alternative Name").Any(extension => extension.Format(true).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Contains("DNS Name=" + hostname))
 			).FirstOrDefault();
 
 			// The store is closed only when no certificate was found.

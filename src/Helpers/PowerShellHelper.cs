@@ -14,8 +14,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         #region Fields
 
         /// <summary>
-        /// Both are created by the first RunScriptWithServerModule call; a second call on the same
-        /// instance replaces them without disposing the earlier ones.
+        /// Both are created by each RunScriptWithServerModule call; a second call on the same
+        /// instance disposes the earlier ones first.
         /// </summary>
         private Pipeline pipeline = null;
         private Runspace runspace = null;
@@ -52,9 +52,9 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         /// <returns>A collection of objects returned by the script</returns>
         public List<PSObject> RunScriptWithServerModule(string script, params string[] parameters)
         {
-            // Any failure, including the module import or the script itself, comes back as a
-            // one-element list holding the exception message, so callers cannot tell an error from
-            // a script that returned a single string.
+            // Any failure, including the module import or the script itself, is thrown to the
+            // caller, so an error is never taken for the script's output.
+            Dispose();
             try
             {
                 List<PSObject> results;
@@ -82,9 +82,9 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 
                 return results;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return new List<PSObject> { new PSObject(ex.Message) };
+                throw;
             }
         }
     }

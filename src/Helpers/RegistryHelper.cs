@@ -53,8 +53,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 // needs administrative rights.
                 key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
                 // CreateSubKey also creates any missing parent keys and opens an existing key
-                // without error.
-                key.CreateSubKey(path);
+                // without error; the returned key is closed again at once.
+                using (key.CreateSubKey(path)) { }
             }
             finally
             {
@@ -156,9 +156,9 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         public static void SetValue(string valueName, object value, string path)
         {
             var storedValue = GetStringValue(valueName, path);
-            // The cast throws InvalidCastException when value is not a string and a value is
-            // already stored. A matching string is not written again.
-            if (storedValue != null && storedValue == (string)value)
+            // The value is compared in its text form, so an integer such as 0 matches a stored 0.
+            // A matching value is not written again.
+            if (storedValue != null && storedValue == Convert.ToString(value))
             {
                 return;
             }

@@ -36,10 +36,9 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 throw new InvalidOperationException("Network connection details are not set.");
             }
 
-            // The settings come from InstallerData.Instance, not from the data argument, which is
-            // only used for the server-name check. Every connection starts in master with a
+            // The settings come from the data argument. Every connection starts in master with a
             // 5-second timeout.
-            connection = new SqlConnection(GetConnectionString(InstallerData.Instance, "master", 5));
+            connection = new SqlConnection(GetConnectionString(data, "master", 5));
         }
 
         /// <summary>
@@ -520,9 +519,9 @@ INSERT INTO [dbo].[Settings] ([settingKey],[settingValue],[version],[active]) VA
                 return connectionString;
             }
 
-            // Takes the text between "Password=" and the next ';'. GetConnectionString always ends
-            // this part with ';'; without one, IndexOf returns -1 and Remove throws.
-            var password = connectionString.Remove(connectionString.IndexOf(';', pfield)).Remove(0, pfield + ("Password=".Length));
+            // The password is read the way the connection reads it, so a quoted password that
+            // holds ';' or '=' is masked whole.
+            var password = new SqlConnectionStringBuilder(connectionString).Password;
             if (password.Length == 0)
             {
                 return connectionString;
@@ -587,9 +586,9 @@ INSERT INTO [dbo].[Settings] ([settingKey],[settingValue],[version],[active]) VA
             var dataSource = string.IsNullOrEmpty(instanceName) ? serverName : string.Format("{0}\\{1}", serverName, instanceName);
             // A negative timeout leaves out the setting, so the provider default applies.
             var timeout = connectTimeout > -1 ? "Connect Timeout=" + connectTimeout + ";" : "";
-            // Username and password go in without quoting, so a ';' or '=' in them changes how the
-            // connection string is parsed.
-            var authentication = windowsAuthentication ? "Integrated Security=SSPI;" : string.Format("User Id={0};Password={1};Persist Security Info=True;", username, password);
+            // The builder quotes username and password where needed, so a ';' or '=' in them stays
+            // part of the value.
+            var authentication = windowsAuthentication ? "Integrated Security=SSPI;" : new SqlConnectionStringBuilder { UserID = username, Password = password, PersistSecurityInfo = true }.ConnectionString + ";";
 
             return string.Format("Data Source={0};Initial Catalog={1};{2}{3}", dataSource, databaseName, timeout, authentication);
         }

@@ -64,9 +64,11 @@ namespace Microsoft.Web.Administration
             return new Configuration(document.Root, null);
         }
 
-        public Configuration GetWebConfiguration(string siteName)
+        /// <summary>The configuration of a path of a site; the site must exist.</summary>
+        public Configuration GetWebConfiguration(string siteName, string virtualPath)
         {
-            return new Configuration(document.Root, siteName);
+            if (Sites[siteName] == null) throw new ArgumentException("The site '" + siteName + "' was not found.", "siteName");
+            return new Configuration(document.Root, siteName + virtualPath);
         }
 
         public void CommitChanges()
@@ -75,19 +77,30 @@ namespace Microsoft.Web.Administration
             document.Save(HostState.PathOf(ConfigurationFile));
         }
 
+        /// <summary>The manager marks its document, and the objects it handed out can no longer be read.</summary>
         public void Dispose()
         {
+            document.AddAnnotation(this);
         }
     }
 
     public class ConfigurationElement
     {
+        private readonly XElement element;
+
         internal ConfigurationElement(XElement element)
         {
-            Element = element;
+            this.element = element;
         }
 
-        internal XElement Element { get; private set; }
+        internal XElement Element
+        {
+            get
+            {
+                if (element.Document != null && element.Document.Annotation<ServerManager>() != null) throw new ObjectDisposedException(GetType().Name);
+                return element;
+            }
+        }
 
         public object this[string attributeName]
         {

@@ -237,6 +237,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
                     var site = iis.Descendants("site").Single();
                     Assert.Equal("Started", (string) site.Attribute("state"));
                     Assert.Equal(new[] { "/", "/web", "/api", "/remote", "/app" }, site.Elements("application").Select(a => (string) a.Attribute("path")));
+                    var web = iis.Root.Elements("location").Single(location => (string) location.Attribute("path") == "jalnelin/web").Element("system.webServer");
+                    Assert.Equal("index.html", (string) web.Element("defaultDocument").Element("files").Element("add").Attribute("value"));
+                    Assert.Equal("8", (string) web.Element("security").Element("access").Attribute("sslFlags"));
                     Assert.Contains("Initial Catalog=pcmonitor", Read("Service", "Web.config"));
                     Assert.Equal("<server>jalnelin.example.com</server><key>ABCDE-FGHIJ-KLMNO-PQRST-UVWXY</key>", Read("App", "Web.config"));
                     Assert.Equal("licence", File.ReadAllText(InstallerData.LICENSE_PATH));

@@ -5,7 +5,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
+    using System.Xml.Linq;
     using ELLEDEX.Monitor.Installer.Controls;
+    using ELLEDEX.Monitor.Installer.Features;
     using ELLEDEX.Monitor.Installer.Forms;
     using ELLEDEX.Monitor.Installer.Helpers;
     using ELLEDEX.Monitor.Installer.Requirements.Abstract;
@@ -58,6 +60,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 "<site name=\"Default Web Site\" id=\"1\"><bindings><binding protocol=\"http\" bindingInformation=\"*:80:\" />" +
                 "<binding protocol=\"https\" bindingInformation=\"*:443:\" /></bindings></site>" +
                 "<site name=\"jalnelin\" id=\"2\"><bindings><binding protocol=\"https\" bindingInformation=\"*:8443:\" /></bindings></site>" +
+                "<site name=\"Intranet\" id=\"3\" state=\"Started\"><bindings><binding protocol=\"http\" bindingInformation=\"*:8080:\" /></bindings></site>" +
                 "</sites></configuration>");
         }
 
@@ -113,6 +116,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 Certificates.RemoveAll();
             }
             Assert.Empty(new IISChecks().ExecuteCheck());
+            // Clearing the 443 binding stops only the site that had it.
+            var intranet = XDocument.Load(Path.Combine(Environment.GetEnvironmentVariable("HOST_STANDIN_DIR"), "applicationHost.xml")).Descendants("site").Single();
+            Assert.Equal("Started", (string) intranet.Attribute("state"));
         }
 
         [Fact]
@@ -173,6 +179,13 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 TestHost.Run(() => form.Field<Button>("BtnInstall").PerformClick());
                 TestHost.WaitFor(() => Visible(form, "BtnRetry"));
                 Assert.Equal((int) InstallSteps.Step2_InstallFeatures, TestHost.Run(() => form.Field<UnselectableTabControl>("unselectableTabControl").SelectedIndex));
+                var feature = form.Field<WindowsFeatureEngine>("step2_InstallFeatures_WindowsFeatureEngine").GetDataSource().Single();
+                Assert.Equal("WebSocket Protocol installation has failed.", feature.GetValidationErrors().Single().Message);
+
+                // A feature that the shell cannot add at all reports the shell's own error.
+                var unknown = new WindowsFeature("Web-Unknown", "Unknown", false);
+                Assert.False(unknown.InstallFeature());
+                Assert.Equal("ArgumentNotValid: The role, role service, or feature name is not valid: 'Web-Unknown'. The name was not found.", unknown.GetValidationErrors().Single().Message);
             }
             finally
             {
@@ -224,6 +237,9 @@ namespace ELLEDEX.Monitor.Installer.Tests
                 Assert.True(warning.Warning);
                 Assert.True(warning.Repair());
                 Assert.DoesNotContain(new OperatingSystemChecks().ExecuteCheck(), error => error is SSL2ProtocolIsEnabledWarning);
+                // Enabled again as a number over the fix's value, it is warned of again.
+                RegistryHelper.SetValue("Enabled", 1, Ssl2Server);
+                Assert.Single(new OperatingSystemChecks().ExecuteCheck().OfType<SSL2ProtocolIsEnabledWarning>());
             }
             finally
             {

@@ -129,6 +129,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
         [InlineData("*.example.com", "monitor.example.com", true)]
         [InlineData("*.example.com", "monitor.example.org", false)]
         [InlineData("*.example.com", "example.com", false)]
+        [InlineData("monitor.jalnelin.example.com", "jalnelin.example.com", false)]
         public void CertificateIsFoundByNameOrWildcard(string certificateName, string hostname, bool found)
         {
             try
