@@ -121,10 +121,11 @@ namespace ELLEDEX.Monitor.Installer.Features
         public List<WindowsFeature> GetMissingWindowsFeatures()
         {
             PowerShellHelper ps = new PowerShellHelper();
-            IEnumerable<PSObject> psObject = ps.RunScriptWithServerModule("Get-WindowsFeature");
+            IEnumerable<PSObject> psObject = null;
 
             try
             {
+                psObject = ps.RunScriptWithServerModule("Get-WindowsFeature");
                 // The query is deferred and only runs inside ToList, so parse errors are raised
                 // within this try block.
                 List<WindowsFeature> retVal = psObject.Where(

@@ -8,6 +8,7 @@ namespace ELLEDEX.Monitor.Installer.Tests
     using ELLEDEX.Monitor.Installer.Controls;
     using ELLEDEX.Monitor.Installer.Forms;
     using ELLEDEX.Monitor.Installer.Helpers;
+    using ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem;
     using ELLEDEX.Monitor.Installer.Install.Actions.Service;
     using ELLEDEX.Monitor.Installer.Types;
     using ELLEDEX.Monitor.Installer.Types.Enums;
@@ -300,6 +301,30 @@ namespace ELLEDEX.Monitor.Installer.Tests
 
             Assert.Empty(action.RollbackAction());
             Assert.False(ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME));
+
+            // A service that was there before the install stays after its rollback.
+            Assert.Empty(new InstallUpdaterService().ExecuteAction());
+            action = new InstallUpdaterService();
+            Assert.Empty(action.ExecuteAction());
+            Assert.Empty(action.RollbackAction());
+            Assert.True(ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME));
+        }
+
+        [Fact]
+        public void AConfigurationFileThatCannotBeWrittenIsReported()
+        {
+            TestHost.NewHost();
+            InstallerData.Instance.SQLUseWindowsAuthentication = true;
+            InstallerData.Instance.ServerLicense = new ServerLicenseContent { ProductKey = "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY" };
+            foreach (var file in new[] { new[] { "Admin", "PCMonitorAdmin.exe.config" }, new[] { "Service", "Web.config" }, new[] { "WebApp", "configuration", "settings.pcm" }, new[] { "Service", "crossdomain.xml" } })
+            {
+                var path = Path.Combine(new[] { InstallerData.INSTALL_DIR }.Concat(file).ToArray());
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, "%SERVER_URL%");
+            }
+            // App\Web.config is missing.
+            var error = Assert.Single(new SetConfigurationFiles().ExecuteAction());
+            Assert.Equal("Unable to write back to App Configuration file.", error.Message);
         }
 
         [Theory]

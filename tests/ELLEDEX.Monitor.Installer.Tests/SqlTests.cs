@@ -188,14 +188,17 @@ namespace ELLEDEX.Monitor.Installer.Tests
         {
             TestHost.NewHost();
             UseServer("127.0.0.1," + StandInServer.Sql.Value.Port);
-            Assert.Empty(new SQLServerChecks().ExecuteCheck());
+            var checks = new SQLServerChecks();
+            Assert.Empty(checks.ExecuteCheck());
 
             using (var sql = new SQLHelper(InstallerData.Instance)) sql.CreateDatabase("pcmonitor");
-            var error = Assert.Single(new SQLServerChecks().ExecuteCheck());
+            var error = Assert.Single(checks.ExecuteCheck());
             Assert.IsType<DatabaseAlreadyExistsError>(error);
 
             Assert.True(error.Repair());
             using (var sql = new SQLHelper(InstallerData.Instance)) Assert.False(sql.DatabaseExists("pcmonitor"));
+            // Run again after the fix, the same checks pass.
+            Assert.Empty(checks.ExecuteCheck());
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
             try
             {
                 State = StatusStates.InProgress;
+                Errors.Clear();
 
                 var engine = new WindowsFeatureEngine();
                 var removedWindowsFeatures = engine.GetRemovedWindowsFeatures();

@@ -26,6 +26,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
             try 
             {
                 State = StatusStates.InProgress;
+                Errors.Clear();
 
                 // Without IIS there is nothing to conflict with, so no errors are added.
                 if (IISHelper.IsInstalled())

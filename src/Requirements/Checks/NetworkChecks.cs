@@ -23,6 +23,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
         {
             // Set before the try so the state shows progress even when the DNS check throws.
             State = StatusStates.InProgress;
+            Errors.Clear();
 
             try
             {

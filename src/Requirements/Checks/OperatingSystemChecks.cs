@@ -34,6 +34,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
             try
             {
                 this.State = StatusStates.InProgress;
+                this.Errors.Clear();
 
                 // Operating system details are cached on the shared InstallerData instance, so
                 // they are detected only once across repeated runs of this check.

@@ -32,6 +32,8 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
             try
             {
                 this.State = StatusStates.InProgress;
+                // Each run starts with no errors, so a second run does not count the first again.
+                this.Errors.Clear();
 
                 var version = sqlHelper.GetServerVersion();
 

@@ -43,17 +43,18 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
                     // Archive file is missing
                     Errors.Add(new ArchiveFileIsMissingError(GetType(), "Archive file is missing."));
 
-                // The missing-archive error is stored in Errors but not returned. An empty list
-                // goes back to the engine, so installation carries on.
+                // The missing-archive error goes back to the engine, so installation stops.
                 UpdateResultAndState();
 
-                return new List<InstallerValidationError>();
+                return Errors;
             }
             catch (Exception e)
             {
-                // An exception is returned to the engine as a CriticalError. UpdateResultAndState
-                // is skipped, so the displayed state stays InProgress.
-                return new List<InstallerValidationError>() { new CriticalError(GetType(), e.Message) };
+                // An exception is returned to the engine as a CriticalError, and the step shows
+                // as failed.
+                Errors.Add(new CriticalError(GetType(), e.Message));
+                UpdateResultAndState();
+                return Errors;
             }
         }
         /// <summary>

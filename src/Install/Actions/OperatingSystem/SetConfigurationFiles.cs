@@ -55,13 +55,12 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Service Crossdomain's Configuration file.")); }
 
-                // Failures on this file are swallowed and produce no error entry.
                 try
                 {
                     IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "App", "Web.config"), "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
                     IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "App", "Web.config"), "%PRODUCT_KEY%", InstallerData.Instance.ServerLicense.ProductKey);
                 }
-                catch { }
+                catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to App Configuration file.")); }
             }
             catch (Exception e)
             {

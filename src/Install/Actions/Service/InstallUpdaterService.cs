@@ -15,6 +15,12 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
 {
     internal class InstallUpdaterService : InstallAction
     {
+        /// <summary>
+        /// Set when this install ran the package, so the rollback leaves a service that was there
+        /// before alone.
+        /// </summary>
+        private bool serviceInstalled;
+
         public InstallUpdaterService()
             : base("Install Updater Service")
         { }
@@ -38,7 +44,9 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                     // service existing afterwards.
                     installer.StartInfo.Arguments = "/i \"" + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + "\" /q";
                     installer.Start();
+                    serviceInstalled = true;
                     installer.WaitForExit();
+                    installer.Dispose();
 
                     if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                         Errors.Add(new ServiceFailedToInstall(GetType(), "Pulseway Updater Service has failed to install."));
@@ -64,9 +72,8 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
             return Errors;
         }
         /// <summary>
-        /// Rollback uninstalls by package path through msiexec. That also removes a service that
-        /// existed before this install, because ExecuteAction ran and left this step no longer
-        /// Pending.
+        /// Rollback uninstalls by package path through msiexec, only when this install put the
+        /// service in place.
         /// </summary>
         public override List<InstallerValidationError> RollbackAction()
         {
@@ -75,11 +82,15 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
 
             try
             {
-                Process uninstaller = new Process();
-                uninstaller.StartInfo.FileName = "msiexec";
-                uninstaller.StartInfo.Arguments = "/x \"" + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + "\" /q";
-                uninstaller.Start();
-                uninstaller.WaitForExit();
+                if (serviceInstalled)
+                {
+                    Process uninstaller = new Process();
+                    uninstaller.StartInfo.FileName = "msiexec";
+                    uninstaller.StartInfo.Arguments = "/x \"" + Path.Combine(InstallerData.INSTALL_DIR, "Updater", "ServerUpdate_x64.msi") + "\" /q";
+                    uninstaller.Start();
+                    uninstaller.WaitForExit();
+                    uninstaller.Dispose();
+                }
             }
             catch (Exception e)
             {

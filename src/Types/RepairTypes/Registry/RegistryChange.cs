@@ -39,9 +39,8 @@ namespace ELLEDEX.Monitor.Installer.Types.RepairTypes.Registry
 
         public override String ToString()
         {
-            // Reads Value too, so a Remove change without a Value entry throws a
-            // KeyNotFoundException here.
-            return String.Format("Registry Change: {0}: Value '{1}' to: {2} with value: {3}.", Properties["ChangeType"], Properties["ValueName"], Properties["Path"], Properties["Value"]);
+            // A Remove change without a Value entry shows an empty value.
+            return String.Format("Registry Change: {0}: Value '{1}' to: {2} with value: {3}.", Properties["ChangeType"], Properties["ValueName"], Properties["Path"], Properties.ContainsKey("Value") ? Properties["Value"] : null);
         }
     }
 }
