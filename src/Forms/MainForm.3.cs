@@ -17,6 +17,11 @@ namespace ELLEDEX.Monitor.Installer.Forms
         /// </summary>
         private static readonly Progress progress = new Progress();
         /// <summary>
+        /// The grids' two cell fonts are made once and shared, so formatting a cell makes no font.
+        /// </summary>
+        private static readonly Font boldCellFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold);
+        private static readonly Font regularCellFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+        /// <summary>
         /// Each handler takes the control as object so one signature fits any control type when
         /// marshalled to the UI thread.
         /// </summary>

@@ -203,9 +203,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
                     unselectableTabControl.SelectPage(InstallSteps.Step4_Result);
                     BtnCancel.Visible = false;
                     BtnNext.Text = "Finish";
-                    // After a rollback only the heading and body remain visible. The API labels
-                    // are not hidden in this branch, so they keep whatever state the designer gave
-                    // them.
+                    // After a rollback only the heading and body remain visible.
                     if (step3_Install_InstallerEngine.Rollbacked)
                     {
                         Step4_Result_InfoLabel.Visible = false;
@@ -213,6 +211,8 @@ namespace ELLEDEX.Monitor.Installer.Forms
                         Step4_Result_ServerNameLabel.Visible = false;
                         Step4_Result_WebAppURLLabel.Visible = false;
                         Step4_Result_WebAppLinkLabel.Visible = false;
+                        Step4_Result_WebAPIURLLabel.Visible = false;
+                        Step4_Result_WebAPILinkLabel.Visible = false;
                         Step4_Result_HeadingLabel.Text = "Failed";
                         Step4_Result_BodyLabel.Text = "The installation has failed.";
                     }
@@ -311,9 +311,11 @@ namespace ELLEDEX.Monitor.Installer.Forms
                 case InstallSteps.Step3_Activate:
                     // Going back from activation drops the requested license, so a fresh one is
                     // requested on the next pass. The activation page is also reset to hidden, and
-                    // the wizard goes to the details page whatever license type was chosen.
+                    // the wizard goes to the details page for a trial, or the key page otherwise.
                     InstallerData.Instance.ServerLicense = null;
-                    unselectableTabControl.SelectPage(InstallSteps.Step2_LicenseDetails);
+                    unselectableTabControl.SelectPage(Step2_License_TrialLicenseRadioButton.Checked
+                        ? InstallSteps.Step2_LicenseDetails
+                        : InstallSteps.Step2_License);
                     BtnNext.Enabled = true;
                     Step3_Activate_ConfirmLicenseGroupBox.Text = "";
                     Step3_Activate_ConfirmLicenseGroupBox.Visible = false;
@@ -417,13 +419,13 @@ namespace ELLEDEX.Monitor.Installer.Forms
             // The cell value must not be null, because ToString is called on it directly.
             if (dataGridViewCell.Value.ToString().Contains("(In Progress)"))
             {
-                dataGridViewCell.Style.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold);
+                dataGridViewCell.Style.Font = boldCellFont;
                 // The in-progress row is made current, which scrolls the grid so it stays in view.
                 dataGridView.CurrentCell = dataGridViewCell;
             }
             else
             {
-                dataGridViewCell.Style.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                dataGridViewCell.Style.Font = regularCellFont;
             }
         }
 
