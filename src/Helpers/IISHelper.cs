@@ -77,11 +77,9 @@ namespace ELLEDEX.Monitor.Installer.Helpers
         {
             try
             {
-                var websites = EnumerateWebsites();
                 // Enumeration failure is reported as no conflict by the catch below, so a broken
                 // IIS configuration never blocks the caller here.
-                if (websites == null) return false;
-                var bindings = websites
+                var bindings = EnumerateWebsites()
                     .Select(w => w.Bindings)
                     .SelectMany(c => c.Select(d => d.BindingInformation));
 
@@ -202,9 +200,10 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 foreach (var site in serverManager.Sites)
                 {
                     var bindings = site.Bindings;
+                    var matchingBindings = bindings.Where(b => b.BindingInformation.Contains(binding)).ToList();
                     // A site without the binding is left as it is, and keeps running.
-                    if (!bindings.Any(b => b.BindingInformation.Contains(binding))) continue;
-                    foreach (var inetBinding in bindings.Where(b => b.BindingInformation.Contains(binding)).ToList())
+                    if (matchingBindings.Count == 0) continue;
+                    foreach (var inetBinding in matchingBindings)
                         bindings.Remove(inetBinding);
                     // A site with no bindings is not accepted, so a placeholder HTTP binding on
                     // port 9090 is added.

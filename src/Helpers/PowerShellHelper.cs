@@ -55,37 +55,30 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             // Any failure, including the module import or the script itself, is thrown to the
             // caller, so an error is never taken for the script's output.
             Dispose();
-            try
+            List<PSObject> results;
+            InitialSessionState initialSettings = InitialSessionState.CreateDefault();
+            initialSettings.ImportPSModule(new[] { "servermanager" });
+            runspace = RunspaceFactory.CreateRunspace(initialSettings);
+            runspace.Open();
+
+            pipeline = runspace.CreatePipeline();
+
+            Command command = new Command(script);
+            if (parameters != null && parameters.Length > 0)
             {
-                List<PSObject> results;
-                InitialSessionState initialSettings = InitialSessionState.CreateDefault();
-                initialSettings.ImportPSModule(new[] { "servermanager" });
-                runspace = RunspaceFactory.CreateRunspace(initialSettings);
-                runspace.Open();
-
-                pipeline = runspace.CreatePipeline();
-
-                Command command = new Command(script);
-                if (parameters != null && parameters.Length > 0)
+                foreach (var item in parameters)
                 {
-                    foreach (var item in parameters)
-                    {
-                        // A null name adds each value as a positional argument, in the order
-                        // given.
-                        command.Parameters.Add(null, item);
-                    }
+                    // A null name adds each value as a positional argument, in the order
+                    // given.
+                    command.Parameters.Add(null, item);
                 }
-
-                pipeline.Commands.Add(command);
-
-                results = pipeline.Invoke().ToList();
-
-                return results;
             }
-            catch (Exception)
-            {
-                throw;
-            }
+
+            pipeline.Commands.Add(command);
+
+            results = pipeline.Invoke().ToList();
+
+            return results;
         }
     }
 }
