@@ -5,6 +5,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
     using System.Diagnostics;
     using System.IO;
     using System.Net;
+    using ELLEDEX.Monitor.Installer.Types;
 
     /// <summary>
     /// The helper is a singleton-style wrapper: each new instance replaces the static Instance
@@ -77,7 +78,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             stopwatch.Start();
             
             // Create the hosting folder
-            if (!Directory.Exists(@"C:\Hosting")) Directory.CreateDirectory(@"C:\Hosting");
+            if (!Directory.Exists(InstallerData.INSTALL_DIR)) Directory.CreateDirectory(InstallerData.INSTALL_DIR);
 
             // Delete the existing file
             if (File.Exists(targetFileName)) File.Delete(targetFileName); 

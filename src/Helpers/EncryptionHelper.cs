@@ -50,9 +50,8 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             {
                 sb.Append(retVal[i].ToString("x2"));
             }
-            // ToLower has no effect, since "x2" is already lowercase. The result is 32 hex
-            // characters.
-            return sb.ToString().ToLower();
+            // "x2" gives lowercase hex, so the result is 32 lowercase hex characters.
+            return sb.ToString();
         }
     }
 }

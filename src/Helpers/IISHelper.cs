@@ -291,8 +291,6 @@ namespace ELLEDEX.Monitor.Installer.Helpers
                 var binding = string.IsNullOrEmpty(ipAddress) ? "*:443:" : ipAddress + ":443:";
                 var site = serverManager.Sites.Add(name, binding, path, certificateHash);
                 site.ApplicationDefaults.ApplicationPoolName = applicationPool;
-                // ConnectionTimeout is set to 15 seconds, the same value as new TimeSpan(0, 0,
-                // 15).
                 if (site.Limits != null)
                     site.Limits.ConnectionTimeout = new TimeSpan(0, 0, 15);
 

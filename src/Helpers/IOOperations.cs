@@ -30,10 +30,10 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             File.Delete(fileName);
         }
 
-        public static void DeleteFiles(string path, string searchPatern)
+        public static void DeleteFiles(string path, string searchPattern)
         {
             // get all the files in the given path
-            foreach (string file in Directory.GetFiles(path, searchPatern))
+            foreach (string file in Directory.GetFiles(path, searchPattern))
             {
                 Delete(file);
             }

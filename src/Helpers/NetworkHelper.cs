@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
 using ELLEDEX.Monitor.Installer.Types.Enums;
 
 namespace ELLEDEX.Monitor.Installer.Helpers
@@ -24,12 +23,12 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 			{
 				// Dns.GetHostEntry has no timeout of its own, so it runs on a delegate so the wait
 				// can be bounded.
-				var deletegate = new GetHostEntryHandler(Dns.GetHostEntry);
-				var iar = deletegate.BeginInvoke(ip, null, null);
+				var handler = new GetHostEntryHandler(Dns.GetHostEntry);
+				var iar = handler.BeginInvoke(ip, null, null);
 
 				// On timeout, an empty string is returned. EndInvoke is never called in that case,
 				// so the lookup keeps running in the background.
-				return iar.AsyncWaitHandle.WaitOne(timeout, false) ? deletegate.EndInvoke(iar).HostName : "";
+				return iar.AsyncWaitHandle.WaitOne(timeout, false) ? handler.EndInvoke(iar).HostName : "";
 			}
 			catch (Exception)
 			{
@@ -299,7 +298,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             var query = WMIHelper.QueryWMI("SELECT Version FROM Win32_OperatingSystem");
             var results = query == null ? null : query.ToList();
             if (results == null || results.Count == 0)
-                return ParseOSVersion(System.Environment.OSVersion.Version);
+                return ParseOSVersion(Environment.OSVersion.Version);
             else
                 return ParseOSVersion(Version.Parse(results[0].Value.ToString()));
 		}

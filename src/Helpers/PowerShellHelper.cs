@@ -55,7 +55,6 @@ namespace ELLEDEX.Monitor.Installer.Helpers
             // Any failure, including the module import or the script itself, is thrown to the
             // caller, so an error is never taken for the script's output.
             Dispose();
-            List<PSObject> results;
             InitialSessionState initialSettings = InitialSessionState.CreateDefault();
             initialSettings.ImportPSModule(new[] { "servermanager" });
             runspace = RunspaceFactory.CreateRunspace(initialSettings);
@@ -76,9 +75,7 @@ namespace ELLEDEX.Monitor.Installer.Helpers
 
             pipeline.Commands.Add(command);
 
-            results = pipeline.Invoke().ToList();
-
-            return results;
+            return pipeline.Invoke().ToList();
         }
     }
 }
