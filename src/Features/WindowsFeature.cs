@@ -49,16 +49,16 @@ namespace ELLEDEX.Monitor.Installer.Features
                 // The feature is passed by its Name, not its DisplayName; an empty result makes
                 // the index below throw, which the catch turns into a critical error.
                 var result = powerShellHelper.RunScriptWithServerModule("Add-WindowsFeature", new[] { Name });
-                var pSObject = result[0];
+                var psObject = result[0];
                 // Setting Installed to true already refreshes state once; the refresh below also
                 // covers the failure path after the error is added.
-                Installed = Convert.ToBoolean(pSObject.Properties["Success"].Value.ToString());
+                Installed = Convert.ToBoolean(psObject.Properties["Success"].Value.ToString());
                 if (!Installed)
                 {
                     Errors.Add(new CriticalError(GetType(), DisplayName + " installation has failed."));
                 }
                 UpdateResultAndState();
-                return bool.Parse(pSObject.Properties["Success"].Value.ToString());
+                return bool.Parse(psObject.Properties["Success"].Value.ToString());
             }
             catch(Exception ex)
             {

@@ -43,10 +43,10 @@ namespace ELLEDEX.Monitor.Installer.Features
             // The detected system and server flag are cached on the shared InstallerData, so
             // detection runs once per process however many engines are created.
             if (!InstallerData.Instance.OperatingSystem.HasValue)
-                InstallerData.Instance.OperatingSystem = Helpers.NetworkHelper.GetOperatingSystemVersion();
+                InstallerData.Instance.OperatingSystem = NetworkHelper.GetOperatingSystemVersion();
 
             if (!InstallerData.Instance.ServerOperatingSystem.HasValue)
-                InstallerData.Instance.ServerOperatingSystem = Helpers.NetworkHelper.IsServerOperatingSystem();
+                InstallerData.Instance.ServerOperatingSystem = NetworkHelper.IsServerOperatingSystem();
             
             // A non-server system stops construction before any feature list is loaded.
             if (InstallerData.Instance.ServerOperatingSystem == false)
@@ -121,29 +121,27 @@ namespace ELLEDEX.Monitor.Installer.Features
         public List<WindowsFeature> GetMissingWindowsFeatures()
         {
             PowerShellHelper ps = new PowerShellHelper();
-            IEnumerable<PSObject> psObject = null;
+            IEnumerable<PSObject> psObjects = null;
 
             try
             {
-                psObject = ps.RunScriptWithServerModule("Get-WindowsFeature");
+                psObjects = ps.RunScriptWithServerModule("Get-WindowsFeature");
                 // The query is deferred and only runs inside ToList, so parse errors are raised
                 // within this try block.
-                List<WindowsFeature> retVal = psObject.Where(
+                return psObjects.Where(
                     item => this.requiredFeatures.Contains(item.Properties["Name"].Value.ToString()))
                      .Select(feature => new WindowsFeature(feature.Properties["Name"].Value.ToString(),
                          feature.Properties["DisplayName"].Value.ToString(),
                          bool.Parse(feature.Properties["Installed"].Value.ToString())))
                      .Where(feature => !feature.Installed).ToList();
-
-                return retVal;
             }
             catch (Exception ex)
             {
                 // The first output object's text is appended so the shell output is visible next
                 // to the exception message. Count enumerates the results again.
-                if (psObject != null && psObject.Count() > 0)
+                if (psObjects != null && psObjects.Count() > 0)
                 {
-                    throw new Exception(ex.Message + "\r\n" + psObject.First().ToString());
+                    throw new Exception(ex.Message + "\r\n" + psObjects.First().ToString());
                 }
                 else
                 {
@@ -166,17 +164,15 @@ namespace ELLEDEX.Monitor.Installer.Features
             PowerShellHelper ps = new PowerShellHelper();
             try
             {
-                IEnumerable<PSObject> psObject = ps.RunScriptWithServerModule("Get-WindowsFeature");
+                IEnumerable<PSObject> psObjects = ps.RunScriptWithServerModule("Get-WindowsFeature");
 
-                List<WindowsFeature> retVal = psObject.Where(
+                return psObjects.Where(
                     item => this.requiredFeatures.Contains(item.Properties["Name"].Value.ToString()) &&
                     item.Properties["InstallState"].Value.ToString() == "Removed")
                      .Select(feature => new WindowsFeature(feature.Properties["Name"].Value.ToString(),
                          feature.Properties["DisplayName"].Value.ToString(),
                          bool.Parse(feature.Properties["Installed"].Value.ToString())))
                      .Where(feature => !feature.Installed).ToList();
-
-                return retVal;
             }
             catch
             {
@@ -225,9 +221,7 @@ namespace ELLEDEX.Monitor.Installer.Features
         {
             // Replaces the data source. A control already bound to the earlier BindingList keeps
             // showing the old list.
-            List<WindowsFeature> retVal = this.GetMissingWindowsFeatures();
-            this.windowsFeatures = new BindingList<WindowsFeature>(retVal);
-          
+            this.windowsFeatures = new BindingList<WindowsFeature>(this.GetMissingWindowsFeatures());
         }
         #endregion
 
@@ -306,7 +300,7 @@ namespace ELLEDEX.Monitor.Installer.Features
         /// <summary>
         /// Gets the datasource as a BindingList object so that the WindowsFeatureEngine is not overly coupled to the UI.
         /// </summary>
-        public System.ComponentModel.BindingList<WindowsFeature> GetDataSource()
+        public BindingList<WindowsFeature> GetDataSource()
         {
             return this.windowsFeatures;
 
