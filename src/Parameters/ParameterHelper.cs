@@ -115,7 +115,7 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             {
                 // The "help" handler of ParameterList writes the usage of the option first. For
                 // example, "port" given to a one-value handler has 0 values where 1 is expected.
-                Parameters["help"].Invoke(null, new object[] { operation[0] });
+                Parameters[ParameterList.HELP].Invoke(null, new object[] { operation[0] });
                 throw new SyntaxErrorException("Incorrent parameter syntax.");
             }
 

@@ -117,22 +117,22 @@ namespace ELLEDEX.Monitor.Installer.Parameters
         /// ParameterHelper invokes this handler with the name of an option given with the wrong
         /// number of values.
         /// </summary>
-        const string HELP = "help";
+        public const string HELP = "help";
 
 #endregion Constants
 
 #region Parameters
 
         /// <summary>
-        /// Both names point at the same method, so "-ll 3" and "--log-level 3" behave the same.
+        /// Both names point at the same method, so "-ll=3" and "--log-level=3" behave the same.
         /// </summary>
         [Parameter(LOG_LEVEL_SMALL, "Changes the logging level", new[] { "New log level" })]
         [Parameter(LOG_LEVEL, "Changes the logging level", new[] { "New log level" })]
         public static void LogLevel(int level)
         {
-            // Only 1 to 5 are accepted, matching the values cast to Types.LogLevel below. Any
-            // other value is logged and then aborts parsing with an exception.
-            if (level < 1 || level > 5)
+            // Only the values of Types.LogLevel, 1 to 5, are accepted. Any other value is logged
+            // and then aborts parsing with an exception.
+            if (level < (int) Types.LogLevel.Audit || level > (int) Types.LogLevel.Critical)
             {
                 // The rejected value is formatted with the invariant culture so the log entry
                 // reads the same on every locale.
@@ -152,7 +152,7 @@ namespace ELLEDEX.Monitor.Installer.Parameters
         public static void ReportLevel(int level)
         {
             // Same 1 to 5 range as the log level. The error reuses the UnknownLogLevel event code.
-            if (level < 1 || level > 5)
+            if (level < (int) Types.LogLevel.Audit || level > (int) Types.LogLevel.Critical)
             {
                 Logger.Instance.LogError(level.ToString(CultureInfo.InvariantCulture),
                                 "Unknown report level",
@@ -184,11 +184,7 @@ namespace ELLEDEX.Monitor.Installer.Parameters
             UnattendedInstallerProperties.Instance.SQLServerUseWindowsAuthentication = true;
         }
 
-           /// <summary>
-           /// This attribute line is indented differently from the others, but it is applied the
-           /// same way.
-           /// </summary>
-           [Parameter(LICENSE_USE_TRIAL_SMALL, "Requests a trial license")]
+        [Parameter(LICENSE_USE_TRIAL_SMALL, "Requests a trial license")]
         [Parameter(LICENSE_USE_TRIAL, "Requests a trial license")]
         public static void UseTrialLicense()
         {
