@@ -40,7 +40,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
                     if (IISHelper.WebsiteExists(InstallerData.IIS_WS_WEBSITE_NAME))
                         Errors.Add(new IISWebsiteExistsError(GetType(), string.Format("{0} Website already exists in the IIS Server.", InstallerData.IIS_WS_WEBSITE_NAME)));
 
-                    if (IISHelper.WebsiteExists("Default Web Site"))
+                    if (IISHelper.WebsiteExists(InstallerData.DEFAULT_WEBSITE_NAME))
                         Errors.Add(new IISDefaultWebSiteExists(GetType(), "Default website exists in the IIS Server."));
 
                     if (IISHelper.ApplicationPoolExists(InstallerData.IIS_WS_APPLICATION_POOL_NAME))

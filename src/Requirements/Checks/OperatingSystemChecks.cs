@@ -61,9 +61,9 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
                         // CriticalError.
                         var totalMemory = int.Parse( property.Value.ToString() ) / 1024;
 
-                        if ( totalMemory < 512 )
+                        if ( totalMemory < InstallerData.MINIMUM_RAM )
                         {
-                            Errors.Add( new NotEnoughMemoryError( GetType(), string.Format( "Operating System does not have {0} MB of RAM.", 512 ) ) );
+                            Errors.Add( new NotEnoughMemoryError( GetType(), string.Format( "Operating System does not have {0} MB of RAM.", InstallerData.MINIMUM_RAM ) ) );
                         }
                     }
                 }
@@ -157,7 +157,7 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
 
                 // The folder path is fixed. An existing folder blocks installation rather than
                 // being overwritten, to avoid losing its data.
-                if ( Directory.Exists( "C:\\Hosting" ) )
+                if ( Directory.Exists( InstallerData.INSTALL_DIR ) )
                 {
                     Errors.Add( new HostingFolderExistsError( GetType(), "Hosting folder already exists, to prevent data loss you need to manually remove the folder." ) );
                 }

@@ -58,9 +58,9 @@ namespace ELLEDEX.Monitor.Installer.Requirements.Checks
                     Errors.Add( new SQLPermissionsError( GetType(), "SQL User does not have the required permissions on the server." ) );
                 }
 
-                if ( sqlHelper.DatabaseExists( "pcmonitor" ) )
+                if ( sqlHelper.DatabaseExists( InstallerData.SQL_DATABASE_NAME ) )
                 {
-                    Errors.Add( new DatabaseAlreadyExistsError( GetType(), string.Format( "There already exists a '{0}' database on the server.", "pcmonitor" ) ) );
+                    Errors.Add( new DatabaseAlreadyExistsError( GetType(), string.Format( "There already exists a '{0}' database on the server.", InstallerData.SQL_DATABASE_NAME ) ) );
                 }
 
                 // Ensure the database can be created, if not the user does not have the correct permissions.

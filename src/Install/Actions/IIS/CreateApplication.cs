@@ -32,11 +32,11 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             {
                 // Each application goes under the site "jalnelin" from CreateWebsite and uses the
                 // pool with the same suffix from CreateApplicationPool.
-                IISHelper.CreateApplication("jalnelin", "web", @"C:\Hosting\WebApp", @"jalnelin_web");
-                IISHelper.CreateApplication("jalnelin", "api", @"C:\Hosting\API", @"jalnelin_api");
+                IISHelper.CreateApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_WEB_APPLICATION_ALIAS, InstallerData.IIS_WEB_APPLICATION_PATH, InstallerData.IIS_WEB_APPLICATION_POOL_NAME);
+                IISHelper.CreateApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_API_APPLICATION_ALIAS, InstallerData.IIS_API_APPLICATION_PATH, InstallerData.IIS_API_APPLICATION_POOL_NAME);
 
-                IISHelper.CreateApplication("jalnelin", "remote", @"C:\Hosting\Remote", @"jalnelin_remote");
-                IISHelper.CreateApplication("jalnelin", "app", @"C:\Hosting\App", @"jalnelin_app");
+                IISHelper.CreateApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_REMOTE_APPLICATION_ALIAS, InstallerData.IIS_REMOTE_APPLICATION_PATH, InstallerData.IIS_REMOTE_APPLICATION_POOL_NAME);
+                IISHelper.CreateApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_NEW_WEB_APPLICATION_ALIAS, InstallerData.IIS_NEW_WEB_APPLICATION_PATH, InstallerData.IIS_NEW_WEB_APPLICATION_POOL_NAME);
             }
             catch (Exception ex)
             {
@@ -60,11 +60,11 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             {
                 // The site and application names match ExecuteAction. The first exception stops
                 // the remaining removals.
-                IISHelper.RemoveApplication("jalnelin", "web");
-                IISHelper.RemoveApplication("jalnelin", "api");
+                IISHelper.RemoveApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_WEB_APPLICATION_ALIAS);
+                IISHelper.RemoveApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_API_APPLICATION_ALIAS);
 
-                IISHelper.RemoveApplication("jalnelin", "remote");
-                IISHelper.RemoveApplication("jalnelin", "app");
+                IISHelper.RemoveApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_REMOTE_APPLICATION_ALIAS);
+                IISHelper.RemoveApplication(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_NEW_WEB_APPLICATION_ALIAS);
             }
             catch (Exception ex)
             {

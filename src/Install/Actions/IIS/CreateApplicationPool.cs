@@ -33,11 +33,11 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
 
                 // "jalnelin_ws" is the pool of the website root in CreateWebsite. The other four
                 // names are the pools passed in CreateApplication, so all of them must match.
-                IISHelper.CreateApplicationPool("jalnelin_ws", frameworkConfiguration);
-                IISHelper.CreateApplicationPool("jalnelin_web", frameworkConfiguration);
-                IISHelper.CreateApplicationPool("jalnelin_api", frameworkConfiguration);
-                IISHelper.CreateApplicationPool("jalnelin_remote", frameworkConfiguration);
-                IISHelper.CreateApplicationPool("jalnelin_app", frameworkConfiguration);
+                IISHelper.CreateApplicationPool(InstallerData.IIS_WS_APPLICATION_POOL_NAME, frameworkConfiguration);
+                IISHelper.CreateApplicationPool(InstallerData.IIS_WEB_APPLICATION_POOL_NAME, frameworkConfiguration);
+                IISHelper.CreateApplicationPool(InstallerData.IIS_API_APPLICATION_POOL_NAME, frameworkConfiguration);
+                IISHelper.CreateApplicationPool(InstallerData.IIS_REMOTE_APPLICATION_POOL_NAME, frameworkConfiguration);
+                IISHelper.CreateApplicationPool(InstallerData.IIS_NEW_WEB_APPLICATION_POOL_NAME, frameworkConfiguration);
             }
             catch (Exception ex)
             {
@@ -61,11 +61,11 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             {
                 // Pools are removed in creation order. The first exception skips the rest, and
                 // those pools are left in place.
-                IISHelper.RemoveApplicationPool("jalnelin_ws");
-                IISHelper.RemoveApplicationPool("jalnelin_web");
-                IISHelper.RemoveApplicationPool("jalnelin_api");
-                IISHelper.RemoveApplicationPool("jalnelin_remote");
-                IISHelper.RemoveApplicationPool("jalnelin_app");
+                IISHelper.RemoveApplicationPool(InstallerData.IIS_WS_APPLICATION_POOL_NAME);
+                IISHelper.RemoveApplicationPool(InstallerData.IIS_WEB_APPLICATION_POOL_NAME);
+                IISHelper.RemoveApplicationPool(InstallerData.IIS_API_APPLICATION_POOL_NAME);
+                IISHelper.RemoveApplicationPool(InstallerData.IIS_REMOTE_APPLICATION_POOL_NAME);
+                IISHelper.RemoveApplicationPool(InstallerData.IIS_NEW_WEB_APPLICATION_POOL_NAME);
             }
             catch (Exception ex)
             {

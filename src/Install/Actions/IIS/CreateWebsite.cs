@@ -43,7 +43,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
                 // The IP address is passed only when NetworkBindToIP is set; otherwise null is
                 // passed. The root uses pool "jalnelin_ws", which CreateApplicationPool must
                 // create first.
-                IISHelper.CreateWebsite("jalnelin", @"C:\Hosting\Service", @"jalnelin_ws", certificate.GetCertHash(), InstallerData.Instance.NetworkBindToIP ? InstallerData.Instance.NetworkIPAddress : null);
+                IISHelper.CreateWebsite(InstallerData.IIS_WS_WEBSITE_NAME, InstallerData.IIS_WS_WEBSITE_PATH, InstallerData.IIS_WS_APPLICATION_POOL_NAME, certificate.GetCertHash(), InstallerData.Instance.NetworkBindToIP ? InstallerData.Instance.NetworkIPAddress : null);
             }
             catch (Exception ex)
             {
@@ -65,7 +65,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             try
             {
                 // The site is removed by the same name used in ExecuteAction.
-                IISHelper.RemoveWebsite("jalnelin");
+                IISHelper.RemoveWebsite(InstallerData.IIS_WS_WEBSITE_NAME);
             }
             catch (Exception ex)
             {

@@ -31,28 +31,28 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.IIS
             {
                 // Each pool is started separately, so one pool that fails to start does not stop
                 // the website or the other pools.
-                if (!IISHelper.StartApplicationPool("jalnelin_ws"))
+                if (!IISHelper.StartApplicationPool(InstallerData.IIS_WS_APPLICATION_POOL_NAME))
                 {
-                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", "jalnelin_ws")));
+                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", InstallerData.IIS_WS_APPLICATION_POOL_NAME)));
                 }
 
-                if (!IISHelper.StartApplicationPool("jalnelin_web"))
+                if (!IISHelper.StartApplicationPool(InstallerData.IIS_WEB_APPLICATION_POOL_NAME))
                 {
-                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", "jalnelin_web")));
+                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", InstallerData.IIS_WEB_APPLICATION_POOL_NAME)));
                 }
 
-                if (!IISHelper.StartApplicationPool("jalnelin_remote"))
+                if (!IISHelper.StartApplicationPool(InstallerData.IIS_REMOTE_APPLICATION_POOL_NAME))
                 {
-                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", "jalnelin_remote")));
+                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", InstallerData.IIS_REMOTE_APPLICATION_POOL_NAME)));
                 }
 
-                if (!IISHelper.StartApplicationPool("jalnelin_app"))
+                if (!IISHelper.StartApplicationPool(InstallerData.IIS_NEW_WEB_APPLICATION_POOL_NAME))
                 {
-                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", "jalnelin_app")));
+                    this.Errors.Add(new ApplicationPoolFailedToStart(this.GetType(), string.Format("'{0}' Application Pool failed to start.", InstallerData.IIS_NEW_WEB_APPLICATION_POOL_NAME)));
                 }
 
                 // The website starts after the pools are handled. Its root runs in "jalnelin_ws".
-                if (!IISHelper.StartWebsite("jalnelin"))
+                if (!IISHelper.StartWebsite(InstallerData.IIS_WS_WEBSITE_NAME))
                 {
                     this.Errors.Add(new WebsiteFailedToStart(this.GetType(), "Website failed to start."));
                 }

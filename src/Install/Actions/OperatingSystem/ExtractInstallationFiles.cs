@@ -29,15 +29,15 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
             try
             {
                 // Check if the installation archive exists.
-                if (File.Exists(@"C:\Hosting\Server.zip"))
+                if (File.Exists(InstallerData.INSTALL_ARCHIVE_FILENAME))
                 {
                     // Create Hosting folder
-                    IOOperations.CreateFolder(@"C:\Hosting");
+                    IOOperations.CreateFolder(InstallerData.INSTALL_DIR);
 
-                    using (ZipFile zipFile = new ZipFile(@"C:\Hosting\Server.zip"))
-                        zipFile.ExtractAll(@"C:\Hosting", ExtractExistingFileAction.OverwriteSilently);
+                    using (ZipFile zipFile = new ZipFile(InstallerData.INSTALL_ARCHIVE_FILENAME))
+                        zipFile.ExtractAll(InstallerData.INSTALL_DIR, ExtractExistingFileAction.OverwriteSilently);
 
-                    File.Delete(@"C:\Hosting\Server.zip");
+                    File.Delete(InstallerData.INSTALL_ARCHIVE_FILENAME);
                 }
                 else
                     // Archive file is missing
@@ -69,8 +69,8 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
             try
             {
                 // Remove the installation folder if it exists.
-                if (Directory.Exists(@"C:\Hosting"))
-                    Directory.Delete(@"C:\Hosting", true);
+                if (Directory.Exists(InstallerData.INSTALL_DIR))
+                    Directory.Delete(InstallerData.INSTALL_DIR, true);
 
                 UpdateResultAndState();
 

@@ -24,7 +24,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
             // The connection string is built once and written into both the admin and service
             // configuration files. It is built outside the try, so an exception here escapes the
             // method.
-            string connectionString = SQLHelper.GetConnectionString(InstallerData.Instance, "pcmonitor");
+            string connectionString = SQLHelper.GetConnectionString(InstallerData.Instance, InstallerData.SQL_DATABASE_NAME);
 
             try
             {
@@ -51,7 +51,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.OperatingSystem
                 try
                 {
                     IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "crossdomain.xml"), "%SERVER_URL%", InstallerData.Instance.NetworkHostname);
-                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "crossdomain.xml"), "%WEBAPP_URL%", string.Format("https://{0}/{1}", InstallerData.Instance.NetworkHostname, "web"));
+                    IOOperations.ReplaceInFile(Path.Combine(InstallerData.INSTALL_DIR, "Service", "crossdomain.xml"), "%WEBAPP_URL%", string.Format("https://{0}/{1}", InstallerData.Instance.NetworkHostname, InstallerData.IIS_WEB_APPLICATION_ALIAS));
                 }
                 catch { Errors.Add(new FileWriteError(GetType(), "Unable to write back to Pulseway Service Crossdomain's Configuration file.")); }
 

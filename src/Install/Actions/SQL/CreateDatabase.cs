@@ -28,7 +28,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.SQL
                 {
                     // Returning false and throwing are both reported, but as different error
                     // types. A throw becomes a CriticalError.
-                    if (!sql.CreateDatabase("pcmonitor"))
+                    if (!sql.CreateDatabase(InstallerData.SQL_DATABASE_NAME))
                         Errors.Add(new SQLOperationFailedError(GetType(), "CreateDatabase has failed."));
                 }
                 catch (Exception e)
@@ -56,7 +56,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.SQL
             {
                 try
                 {
-                    sql.DeleteDatabase("pcmonitor");
+                    sql.DeleteDatabase(InstallerData.SQL_DATABASE_NAME);
                 }
                 catch (Exception e)
                 {

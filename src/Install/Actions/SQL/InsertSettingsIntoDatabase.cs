@@ -27,15 +27,15 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.SQL
 
                 // Each setting is inserted on its own. A failed insert is recorded and the
                 // remaining inserts are still attempted.
-                if (!sql.InsertSetting("ProductKey", InstallerData.Instance.ServerLicense.ProductKey, "pcmonitor"))
+                if (!sql.InsertSetting("ProductKey", InstallerData.Instance.ServerLicense.ProductKey, InstallerData.SQL_DATABASE_NAME))
                     Errors.Add(new SQLOperationFailedError(GetType(), "Insert Product Key into database has failed."));
 
-                if (!sql.InsertSetting("LicenseFile", @"C:\Hosting\license.pcmlx", "pcmonitor"))
+                if (!sql.InsertSetting("LicenseFile", InstallerData.LICENSE_PATH, InstallerData.SQL_DATABASE_NAME))
                     Errors.Add(new SQLOperationFailedError(GetType(), "Insert License File into database has failed."));
 
                 // The admin email setting is written only when an address was entered. A null,
                 // empty or whitespace value skips it without an error.
-                if (!string.IsNullOrWhiteSpace(InstallerData.Instance.LicenseEmailAddress) && !sql.InsertSetting("AdminEmailAddress", InstallerData.Instance.LicenseEmailAddress, "pcmonitor"))
+                if (!string.IsNullOrWhiteSpace(InstallerData.Instance.LicenseEmailAddress) && !sql.InsertSetting("AdminEmailAddress", InstallerData.Instance.LicenseEmailAddress, InstallerData.SQL_DATABASE_NAME))
                     Errors.Add(new SQLOperationFailedError(GetType(), "Insert Admin Email Address into database has failed."));
             }
             catch (Exception e)

@@ -27,7 +27,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.SQL
 
                 // This needs the database that CreateDatabase and RestoreDatabase produce, so it
                 // has to keep its place after them in the engine list.
-                if (!sql.SetSystemPermissions("pcmonitor"))
+                if (!sql.SetSystemPermissions(InstallerData.SQL_DATABASE_NAME))
                     Errors.Add(new SQLOperationFailedError(GetType(), "Setting system permissions has failed."));
             }
             catch (Exception e)

@@ -34,7 +34,7 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                 // The MSI runs only when the service is absent. When the service is already
                 // installed it is just started if it is stopped, and a failed start on that path
                 // is not reported.
-                if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
+                if (!ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                 {
                     Process installer = new Process();
                     // The package is handed to msiexec, as the rollback does, with its path quoted.
@@ -48,18 +48,18 @@ namespace ELLEDEX.Monitor.Installer.Install.Actions.Service
                     installer.WaitForExit();
                     installer.Dispose();
 
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
+                    if (!ServiceHelper.ServiceExists(InstallerData.UPDATER_SERVICE_NAME))
                         Errors.Add(new ServiceFailedToInstall(GetType(), "Pulseway Updater Service has failed to install."));
 
                     // A start is attempted even when the service was not found. A failed install
                     // can therefore record both errors.
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME))
+                    if (!ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME))
                         Errors.Add(new ServiceFailedToStart(GetType(), "Pulseway Updater Service has failed to start."));
                 }
                 else
                 {
-                    if (!ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.ServiceIsRunning(InstallerData.UPDATER_SERVICE_NAME))
-                        ELLEDEX.Monitor.Installer.Helpers.ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME);
+                    if (!ServiceHelper.ServiceIsRunning(InstallerData.UPDATER_SERVICE_NAME))
+                        ServiceHelper.StartService(InstallerData.UPDATER_SERVICE_NAME);
                 }
             }
             catch (Exception e)
