@@ -18,9 +18,9 @@ namespace ELLEDEX.Monitor.Installer.Types
         /// </summary>
         private static InstallerData instance;
 
-        public WebService.ApplicationEvent ApplicationEvent;
+        public ApplicationEvent ApplicationEvent;
 
-        public WebService.RequestResult LatestVersion;
+        public RequestResult LatestVersion;
 
         public string LicenseCompanyName;
 
@@ -58,7 +58,7 @@ namespace ELLEDEX.Monitor.Installer.Types
 
         public string SQLUsername;
 
-        public WebService.ServerLicenseContent ServerLicense;
+        public ServerLicenseContent ServerLicense;
 
         /// <summary>
         /// Null means not yet detected. False makes the WindowsFeatureEngine constructor throw
@@ -77,7 +77,7 @@ namespace ELLEDEX.Monitor.Installer.Types
         /// <summary>
         /// This value indictes whether this installer can install the given version of SQL Server. If the downloaded version of SQL Server is higher than this version, it will show an error message.
         /// </summary>
-        public static readonly System.Version SQLMinimumVersion = new System.Version(11, 0);
+        public static readonly Version SQLMinimumVersion = new Version(11, 0);
 
         #region Constants
 

@@ -16,10 +16,9 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.IIS
             Dictionary<String, Object> properties = new Dictionary<String, Object>();
 
             properties["ChangeType"] = IISChangeType.RemoveApplicationPool;
-            // The pool name is a literal repeated in the description; both must change together.
-            properties["Value"] = "jalnelin_ws";
+            properties["Value"] = InstallerData.IIS_WS_APPLICATION_POOL_NAME;
 
-            RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange(String.Format("Delete '{0}' application pool from IIS.", "jalnelin_ws"), properties) }));
+            RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange(String.Format("Delete '{0}' application pool from IIS.", InstallerData.IIS_WS_APPLICATION_POOL_NAME), properties) }));
         }
     }
 }

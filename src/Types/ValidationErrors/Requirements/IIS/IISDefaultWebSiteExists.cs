@@ -17,7 +17,7 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.IIS
 
             properties["ChangeType"] = IISChangeType.RemoveWebsite;
             // The site name must match the IIS name exactly, including its spaces.
-            properties["Value"] = "Default Web Site";
+            properties["Value"] = InstallerData.DEFAULT_WEBSITE_NAME;
 
             RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange("Delete 'Default Web Site' website from IIS.", properties) }));
         }

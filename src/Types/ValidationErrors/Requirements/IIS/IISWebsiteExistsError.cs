@@ -16,10 +16,9 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.IIS
             Dictionary<String, Object> properties = new Dictionary<String, Object>();
 
             properties["ChangeType"] = IISChangeType.RemoveWebsite;
-            // The site name is a literal repeated in the description; both must change together.
-            properties["Value"] = "jalnelin";
+            properties["Value"] = InstallerData.IIS_WS_WEBSITE_NAME;
 
-            RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange(String.Format("Delete '{0}' website from IIS.", "jalnelin"), properties) }));
+            RepairActions.Add(new IISRepair(new List<IISChange>() { new IISChange(String.Format("Delete '{0}' website from IIS.", InstallerData.IIS_WS_WEBSITE_NAME), properties) }));
         }
     }
 }

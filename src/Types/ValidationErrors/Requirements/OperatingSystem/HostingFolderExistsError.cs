@@ -18,9 +18,7 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.Operatin
         {
             get
             {
-                // The path is fixed text; the solution does not read the hosting folder from
-                // installer data.
-                return @"Delete Hosting folder located at: C:\Hosting";
+                return "Delete Hosting folder located at: " + InstallerData.INSTALL_DIR;
             }
         }
     }

@@ -21,9 +21,7 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.Operatin
         {
             get
             {
-                // The 512 figure appears only in this text; changing the real memory threshold
-                // elsewhere will not update it.
-                return @"In order to increase the RAM memory you will need to add more memory banks to the computer, or if the operating system is under a virtualization hypervisor increase the dedicated memory to: " + 512.ToString() + " MBs";
+                return @"In order to increase the RAM memory you will need to add more memory banks to the computer, or if the operating system is under a virtualization hypervisor increase the dedicated memory to: " + InstallerData.MINIMUM_RAM + " MBs";
             }
         }
     }

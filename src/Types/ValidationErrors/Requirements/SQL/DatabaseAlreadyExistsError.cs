@@ -12,17 +12,17 @@ namespace ELLEDEX.Monitor.Installer.Types.ValidationErrors.Requirements.SQL
         {
 
 
-            // The database name is fixed, so the repair always targets "pcmonitor".
+            // The database name is fixed, so the repair always targets the product's database.
             var arguments = new Dictionary<string, object>
             {
                 {"ChangeType", SQLChangeType.DeleteDatabase},
-                {"Value", "pcmonitor"}
+                {"Value", InstallerData.SQL_DATABASE_NAME}
             };
 
             // Offers dropping the existing database as the repair; this deletes its data.
             RepairActions.Add(new SQLRepair(new List<SQLChange>
             {
-                new SQLChange($"Delete the '{"pcmonitor"}' database.",arguments)
+                new SQLChange($"Delete the '{InstallerData.SQL_DATABASE_NAME}' database.",arguments)
             }));
         }
     }
