@@ -566,7 +566,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
 
         #endregion STEP 2: REQUIREMENT CHECKS
 
-        #region STEP 3: INSTALL FEATURES
+        #region STEP 2: INSTALL FEATURES
 
         /// <summary>
         ///     Installs the features initialize engine.
@@ -656,7 +656,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
             }
         }
 
-        #endregion STEP 3: INSTALL FEATURES
+        #endregion STEP 2: INSTALL FEATURES
 
         #region STEP 3: ACTIVATE LICENSE
 
@@ -842,11 +842,11 @@ namespace ELLEDEX.Monitor.Installer.Forms
         /// </summary>
         private void Step3_Download_Initialize()
         {
-            FileInfo serviceZip = new FileInfo("C:\\Hosting\\Server.zip");
+            FileInfo serviceZip = new FileInfo(InstallerData.INSTALL_ARCHIVE_FILENAME);
 
             if (serviceZip.Exists)
             {
-                if (EncryptionHelper.GetMD5HashFromFile("C:\\Hosting\\Server.zip")
+                if (EncryptionHelper.GetMD5HashFromFile(InstallerData.INSTALL_ARCHIVE_FILENAME)
                         .Equals(InstallerData.Instance.ServerLicense.DownloadMD5,
                                 StringComparison.InvariantCultureIgnoreCase))
                 {
@@ -873,9 +873,7 @@ namespace ELLEDEX.Monitor.Installer.Forms
             downloadHelper.OnDownloadCompleted += Step3_Download_OnDownloadCompleted;
             downloadHelper.OnDownloadProgressChanged += Step3_Download_OnDownloadProgressChanged;
 
-            string serviceZipFile = "C:\\Hosting\\Server.zip";
-
-            downloadHelper.DownloadFile(InstallerData.Instance.ServerLicense.DownloadUrl, serviceZipFile);
+            downloadHelper.DownloadFile(InstallerData.Instance.ServerLicense.DownloadUrl, InstallerData.INSTALL_ARCHIVE_FILENAME);
         }
 
         /// <summary>
@@ -934,16 +932,14 @@ namespace ELLEDEX.Monitor.Installer.Forms
         /// <param name="e">The <see cref="AsyncCompletedEventArgs" /> instance containing the event data.</param>
         private void Step3_Download_OnDownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            string serviceFile = "C:\\Hosting\\Server.zip";
-
-            if (!File.Exists(serviceFile))
+            if (!File.Exists(InstallerData.INSTALL_ARCHIVE_FILENAME))
             {
                 Logger.Instance.LogError("Downloaded file could not be found.", "OnDownloadCompleted", Enums.EventCode.DownloadEvent);
                 Step3_Download_DownloadFailed();
                 return;
             }
 
-            if (EncryptionHelper.GetMD5HashFromFile(serviceFile)
+            if (EncryptionHelper.GetMD5HashFromFile(InstallerData.INSTALL_ARCHIVE_FILENAME)
                 .Equals(InstallerData.Instance.ServerLicense.DownloadMD5,
                         StringComparison.InvariantCultureIgnoreCase))
             {

@@ -709,10 +709,10 @@ namespace ELLEDEX.Monitor.Installer.Forms
                     }
 
                     // Don't allow the installer proceed if the database already exists
-                    if (sqlHelper.DatabaseExists("pcmonitor"))
+                    if (sqlHelper.DatabaseExists(InstallerData.SQL_DATABASE_NAME))
                     {
                         throw new Exception(
-                            $"Database '{"pcmonitor"}' was found on the server. Please remove the database in order to continue installing.");
+                            $"Database '{InstallerData.SQL_DATABASE_NAME}' was found on the server. Please remove the database in order to continue installing.");
                     }
 
                     return true;
